@@ -9,8 +9,8 @@ namespace IMDBAPI
     public class ImdbAPI
     {
         /// <summary>
-        /// {0} is the title and {1} the year; both are inserted unescaped, so spaces or ampersands
-        /// in a title reach the query string as they are.
+        /// {0} is the title and {1} the year; both are escaped first, so spaces or ampersands in a
+        /// title stay part of the title.
         /// </summary>
         private const string NAME_SEARCH_URL =
               @"http://www.imdbapi.com/?r=XML&plot=full&t={0}&y={1}";
@@ -37,7 +37,7 @@ namespace IMDBAPI
                   new XmlSerializer(typeof(ImdbMovieResult));
 
             byte[] response =
-                  conn.DownloadData(String.Format(NAME_SEARCH_URL, movieName, year));
+                  conn.DownloadData(String.Format(NAME_SEARCH_URL, Uri.EscapeDataString(movieName), Uri.EscapeDataString(year)));
             // The response bytes are always decoded as UTF-8, whatever encoding the server
             // declares.
             string xmlResponse = Encoding.UTF8.GetString(response);

@@ -2,6 +2,7 @@ using System;
 
 namespace Movies
 {
+    [Serializable]
     class DTOWatchStatus
     {
         /// <summary>

@@ -151,7 +151,7 @@ namespace Movies
             // The controller gets this form as its MDI parent before any child window is shown
             // below.
             WinDisplayControllor.MDIParent = this;
-            DataStore dataStore = HelperDataProvider.getDataStore();
+            HelperDataProvider dataStore = HelperDataProvider.getDataStore();
             dataStore.initDataStore();
 
             // 0 means icon display; any other value means detailed. The check marks only mirror

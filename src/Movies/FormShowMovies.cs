@@ -345,11 +345,12 @@ namespace Movies
             // Mark as movie seen
             //
             movieDetails.IsAlreadySeen = true;
+            movieDetails.SaveUserDetails();
             //
             // Play the Movie
             //
             DataGridViewRow currentRow = this.MovieNamesGrid.CurrentRow;
-            // The seen flag is set before the file is started, and the form is disposed
+            // The seen flag is set and saved before the file is started, and the form is disposed
             // afterwards, which closes the window.
             string source = currentRow.Tag.ToString();
             System.Diagnostics.Process.Start(source);

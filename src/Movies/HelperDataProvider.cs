@@ -63,7 +63,8 @@ namespace Movies
 
        /// <summary>
        /// The scan runs on its own thread so the caller is not blocked by directory walking;
-       /// callers must not expect movieDefinitions to be ready on return.
+       /// callers must not expect movieDefinitions to be ready on return. The loaded windows
+       /// reload once it is done.
        /// </summary>
        public void scanMoviesDetailsChanges()
        {
@@ -71,6 +72,7 @@ namespace Movies
            Thread thread = new Thread(delegate()
            {
                this.scanMoviesDetails();
+               WinDisplayControllor.ApplyChangesOnLoadedWin();
            });
            thread.Start();
        }
@@ -197,9 +199,9 @@ namespace Movies
                        itemLocation = readActualLocation(shortCutFile);
                        if (itemLocation != null)
                        {
-                           // Link targets use forward slashes, so they are turned into backslashes
-                           // to match the paths Directory.GetDirectories returns.
-                           itemLocation = itemLocation.Replace("/", @"\");
+                           // Link targets use forward slashes, so they are turned into the system's
+                           // separator to match the paths Directory.GetDirectories returns.
+                           itemLocation = itemLocation.Replace('/', Path.DirectorySeparatorChar);
                            skipList.Add(itemLocation);
                        }
                    }

@@ -130,6 +130,7 @@ namespace Movies
             set
             {
                 this.isAlreadySeen = value;
+                this.hasUpdated = true;
                 this.isSeenStatusChanged = true;
             }
         }
@@ -392,7 +393,7 @@ namespace Movies
         {
             if (!File.Exists(details.HtmlLocation))
             {
-                string _name = HelperNameUtil.NormalizeMovieName(details.LoadLocation);
+                string _name = HelperNameUtil.NormalizeMovieName(Path.GetFileName(details.LoadLocation));
                 details.Name = _name;
                 return details;
             }

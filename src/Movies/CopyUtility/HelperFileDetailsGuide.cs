@@ -173,13 +173,13 @@ namespace Movies.CopyUtility
         /// </summary>
         private void IterateAndGetNames(String sourceDir, String baseName)
         {
-            // Trailing backslash is removed so LastIndexOf finds the parent separator instead of
+            // Trailing separator is removed so LastIndexOf finds the parent separator instead of
             // the last character.
-            if (sourceDir.EndsWith("\\"))
+            if (sourceDir.EndsWith(Path.DirectorySeparatorChar.ToString()))
                 sourceDir = (sourceDir.Substring(0, sourceDir.Length - 1));
 
             if (baseName == null)
-                baseName = (sourceDir.Substring(0, sourceDir.LastIndexOf("\\") + 1));
+                baseName = (sourceDir.Substring(0, sourceDir.LastIndexOf(Path.DirectorySeparatorChar) + 1));
 
             if (Directory.Exists(sourceDir) || File.Exists(sourceDir))
             {
@@ -248,11 +248,11 @@ namespace Movies.CopyUtility
             String nameRetVal = null;
             if (fullName != null)
             {
-                // Trailing backslash is dropped so a folder path yields its last segment; a path
-                // with no backslash returns null.
-                if (fullName.EndsWith("\\") && fullName.Length > 1)
+                // Trailing separator is dropped so a folder path yields its last segment; a path
+                // with no separator returns null.
+                if (fullName.EndsWith(Path.DirectorySeparatorChar.ToString()) && fullName.Length > 1)
                     fullName = fullName.Substring(0, fullName.Length - 1);
-                int locationOfFileName = fullName.LastIndexOf("\\") + 1;
+                int locationOfFileName = fullName.LastIndexOf(Path.DirectorySeparatorChar) + 1;
                 int iSrtLenth = fullName.Length;
                 if (fullName.Length > 0 && locationOfFileName > 0)
                 {
@@ -299,6 +299,9 @@ namespace Movies.CopyUtility
                         fileReport.SkipList.Add(detail);
                     }
                 }
+                // The last part below one megabyte never advances the bar, so it is filled here.
+                if (bar != null)
+                    updateProgress(Convert.ToInt32(fileReport.Size) + 1);
             }
             // Always returns false, whether or not anything was copied.
             return false;
@@ -363,6 +366,8 @@ namespace Movies.CopyUtility
                         Directory.Delete(dir);
                     }
                 }
+                if (bar != null)
+                    updateProgress(Convert.ToInt32(fileReport.Size) + 1);
             }
             return false;
         }

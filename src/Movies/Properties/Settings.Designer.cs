@@ -6,12 +6,17 @@ namespace Movies.Properties {
         private static Settings defaultInstance = ((Settings)(global::System.Configuration.ApplicationSettingsBase.Synchronized(new Settings())));
 
         public Settings() {
+            this.SettingsSaving += this.SettingsSavingEventHandler;
         }
 
         private void SettingChangingEventHandler(object sender, global::System.Configuration.SettingChangingEventArgs e) {
         }
 
         private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e) {
+            // Mono writes a value still at its default as empty, so it is set to itself first.
+            foreach (global::System.Configuration.SettingsPropertyValue value in this.PropertyValues) {
+                if (value.UsingDefaultValue) value.PropertyValue = value.PropertyValue;
+            }
         }
 
         public static Settings Default {
@@ -59,6 +64,7 @@ namespace Movies.Properties {
 
         [global::System.Configuration.UserScopedSettingAttribute()]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.SettingsSerializeAs(global::System.Configuration.SettingsSerializeAs.Binary)]
         public global::System.Collections.Hashtable alreadyWatched {
             get {
                 return ((global::System.Collections.Hashtable)(this["alreadyWatched"]));
