@@ -54,10 +54,10 @@ namespace Movies.Tests
             Assert.True(File.Exists(Path.Combine(entry, "imdb_cover.jpg")));
 
             // The views reload with the details, and the movie is listed once.
-            Ui.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => "The Matrix".Equals(r.Cells["Title"].Value)));
+            Ui.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => "8.7".Equals(r.Cells["Rating"].Value)));
             Assert.Equal(2, grid.Rows.Count);
-            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => "The Matrix".Equals(r.Cells["Title"].Value));
-            Assert.Equal("8.7", row.Cells["Rating"].Value);
+            DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => "8.7".Equals(r.Cells["Rating"].Value));
+            Assert.Equal("The Matrix", row.Cells["Title"].Value);
             Assert.Equal("1999", row.Cells["Year"].Value);
             Assert.Equal("Action, Sci-Fi", row.Cells["Genres"].Value);
         }
@@ -75,7 +75,7 @@ namespace Movies.Tests
 
             Ui.Field<ListView>(window, "movieListView").Items[0].Selected = true;
             ListBox others = Ui.Field<ListBox>(window, "otherMatchesList");
-            Assert.Equal(2, others.Items.Count);
+            Ui.WaitFor(() => others.Items.Count == 2);
             others.SelectedIndex = others.Items.IndexOf("The Matrix Reloaded (tt0234215)");
             Ui.Click(window, "useMatchButton");
             Assert.Contains("<title>The Matrix Reloaded</title>", File.ReadAllText(Path.Combine(matrix, "imdb_details.html")));
