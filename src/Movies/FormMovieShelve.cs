@@ -55,11 +55,14 @@ namespace Movies
             int buttonSize = Math.Max(0, Math.Min(4, Properties.Settings.Default.buttonSize));
             this.Text = "My Movies" + (dataStore.isFilterDefined() ? " [Filter on]" : "");
             this.shelvePanel.BackgroundImage = getBackground(buttonSize);
-            foreach (Control old in this.shelvePanel.Controls)
+            Control[] oldButtons = new Control[this.shelvePanel.Controls.Count];
+            this.shelvePanel.Controls.CopyTo(oldButtons, 0);
+            this.shelvePanel.Controls.Clear();
+            foreach (Control old in oldButtons)
             {
+                old.Dispose();
                 if (old.BackgroundImage != null) old.BackgroundImage.Dispose();
             }
-            this.shelvePanel.Controls.Clear();
             this.noMoviesLabel.Visible = !dataStore.isMoviesDefined();
             if (!dataStore.isMoviesDefined())
                 return;

@@ -65,7 +65,15 @@ namespace Movies.Tests
         [Fact]
         public void DownloadIntoTheMovieFolderAndChooseAnotherMatch()
         {
-            Settings.Default.defaultStore = 0;
+            using (FormDataStoreLocation options = new FormDataStoreLocation())
+            {
+                options.Show();
+                Assert.True(Ui.Field<RadioButton>(options, "dataStoreRadio").Checked);
+                Ui.Field<RadioButton>(options, "movieFolderRadio").Checked = true;
+                Ui.Click(options, "okButton");
+            }
+            Settings.Default.Reload();
+            Assert.Equal(0, Settings.Default.defaultStore);
             string matrix = Movie("m1", "The Matrix", "a.avi");
             DefineFolders(1, "m1");
 
