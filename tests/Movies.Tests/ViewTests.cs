@@ -47,6 +47,10 @@ namespace Movies.Tests
             WinDisplayControllor.ShowMovieShelve();
             Assert.Single(Main.MdiChildren.OfType<FormMovieShelve>());
             Assert.Equal(80, shelve.Controls[0].Width);
+
+            ((Button)shelve.Controls[0]).PerformClick();
+            FormShowMovies play = Main.MdiChildren.OfType<FormShowMovies>().Single();
+            Assert.Same(shelve.Controls[0].Tag, Ui.Field<MovieDetails>(play, "movieDetails"));
         }
 
         [Fact]
@@ -142,7 +146,8 @@ namespace Movies.Tests
             Assert.Equal(2, define.folderList.Items.Count);
             define.folderList.SelectedIndex = 1;
             Ui.Find<Button>(define, "movieDefRemove").PerformClick();
-            define.Close();
+            Ui.Find<Button>(define, "doneButton").PerformClick();
+            Assert.True(define.IsDisposed);
             Ui.WaitFor(() => grid.Rows.Count == 1);
             Assert.Equal(Path.Combine(Root, "m1"), Settings.Default.folderNames);
 
