@@ -166,13 +166,12 @@ namespace Movies
             // 
             // FormDisplayMoviesInList
             // 
-            this.ClientSize = new System.Drawing.Size(800, 500);
+            this.ClientSize = new System.Drawing.Size(1000, 520);
             this.Controls.Add(this.noMoviesLabel);
             this.Controls.Add(this.moviesGrid);
             this.Controls.Add(this.topPanel);
             this.Name = "FormDisplayMoviesInList";
             this.Text = "My Movies - Details";
-            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             ((System.ComponentModel.ISupportInitialize)(this.moviesGrid)).EndInit();
             this.topPanel.ResumeLayout(false);
             this.ResumeLayout(false);

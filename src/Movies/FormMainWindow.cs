@@ -144,7 +144,7 @@ namespace Movies
             if (Properties.Settings.Default.dataStoreLocation.Equals(""))
             {
                 string myDirVal = Environment.GetFolderPath(Environment.SpecialFolder.Personal);
-                Properties.Settings.Default.dataStoreLocation = myDirVal + "\\MyMo_DataStore";
+                Properties.Settings.Default.dataStoreLocation = myDirVal + System.IO.Path.DirectorySeparatorChar + "MyMo_DataStore";
                 Properties.Settings.Default.Save();
             }
 

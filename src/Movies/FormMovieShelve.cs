@@ -118,7 +118,6 @@ namespace Movies
 
         private void InitializeComponent()
         {
-            this.components = new System.ComponentModel.Container();
             this.topPanel = new System.Windows.Forms.Panel();
             this.filterButton = new System.Windows.Forms.Button();
             this.shelvePanel = new System.Windows.Forms.FlowLayoutPanel();
@@ -157,13 +156,12 @@ namespace Movies
             // 
             // FormMovieShelve
             // 
-            this.ClientSize = new System.Drawing.Size(800, 500);
+            this.ClientSize = new System.Drawing.Size(1000, 520);
             this.Controls.Add(this.noMoviesLabel);
             this.Controls.Add(this.shelvePanel);
             this.Controls.Add(this.topPanel);
             this.Name = "FormMovieShelve";
             this.Text = "My Movies";
-            this.WindowState = System.Windows.Forms.FormWindowState.Maximized;
             this.topPanel.ResumeLayout(false);
             this.ResumeLayout(false);
             this.PerformLayout();

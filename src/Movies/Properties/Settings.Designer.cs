@@ -13,9 +13,9 @@ namespace Movies.Properties {
         }
 
         private void SettingsSavingEventHandler(object sender, global::System.ComponentModel.CancelEventArgs e) {
-            // Mono writes a value still at its default as empty, so it is set to itself first.
+            // Mono writes a value that was never set as empty, so each is set to itself first.
             foreach (global::System.Configuration.SettingsPropertyValue value in this.PropertyValues) {
-                if (value.UsingDefaultValue) value.PropertyValue = value.PropertyValue;
+                value.PropertyValue = value.PropertyValue;
             }
         }
 
