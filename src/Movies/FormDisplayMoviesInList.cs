@@ -12,7 +12,6 @@ namespace Movies
 {
     public class FormDisplayMoviesInList : Form
     {
-        private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Panel topPanel;
         private System.Windows.Forms.Button filterButton;
         private System.Windows.Forms.Button copyButton;
@@ -85,15 +84,6 @@ namespace Movies
                 return;
             }
             WinDisplayControllor.ShowFileMovement(sources, sender == this.moveButton);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()

@@ -12,14 +12,13 @@ namespace Movies
 {
     public class FormMovieShelve : Form
     {
-        private System.ComponentModel.IContainer components = null;
         private System.Windows.Forms.Panel topPanel;
         private System.Windows.Forms.Button filterButton;
         private System.Windows.Forms.FlowLayoutPanel shelvePanel;
         private System.Windows.Forms.Label noMoviesLabel;
 
         /// <summary>
-        /// Icon sizes for buttonSize 0 to 4, and the background of each.
+        /// Icon sizes for buttonSize 0 to 4.
         /// </summary>
         private static readonly Size[] ICON_SIZES = new Size[] {
             new Size(60, 90), new Size(80, 120), new Size(100, 150), new Size(130, 195), new Size(160, 240) };
@@ -80,8 +79,9 @@ namespace Movies
                     try
                     {
                         using (FileStream fs = new FileStream(movie.LocalCoverLocation, FileMode.Open, FileAccess.Read))
+                        using (Image poster = Image.FromStream(fs))
                         {
-                            movieButton.BackgroundImage = new Bitmap(Image.FromStream(fs));
+                            movieButton.BackgroundImage = new Bitmap(poster);
                         }
                         movieButton.BackgroundImageLayout = ImageLayout.Stretch;
                         movieButton.Text = "";
@@ -105,15 +105,6 @@ namespace Movies
         private void filterButton_Click(object sender, EventArgs e)
         {
             new FormFilter().ShowDialog(this);
-        }
-
-        protected override void Dispose(bool disposing)
-        {
-            if (disposing && (components != null))
-            {
-                components.Dispose();
-            }
-            base.Dispose(disposing);
         }
 
         private void InitializeComponent()
