@@ -129,7 +129,7 @@ namespace Movies
         /// </summary>
         public static void DisplayDialog(String message, bool isInformation)
         {
-            MessageBox.Show(MDIParent, message, "MyMo",
+            MessageBox.Show(MDIParent, message, "Movie Manager",
                 MessageBoxButtons.OK, isInformation ? MessageBoxIcon.Information : MessageBoxIcon.Warning);
         }
     }
