@@ -2,8 +2,8 @@
  * Keeps a list box of folder paths in step with the data store. Loading fills the list from the
  * stored folders, and each add or remove writes the whole list back through updateMovieFolder. A
  * placeholder item set in InitializeComponent stands in while the list is empty, and the add and
- * load paths clear it before the first real path goes in. Other windows are reached only through
- * WinDisplayControllor.
+ * load paths clear it before the first real path goes in; while it is there nothing is written.
+ * Other windows are reached only through WinDisplayControllor.
  */
 using System;
 using System.Collections;
@@ -40,7 +40,7 @@ namespace Movies
         /// <summary>
         /// With nothing selected, SelectedIndex is -1, so RemoveAt throws
         /// ArgumentOutOfRangeException, a SystemException that is handed to OmitWarning; the list
-        /// is saved either way.
+        /// is saved either way, unless it still holds the placeholder.
         /// </summary>
         private void movieDefRemove_Click(object sender, EventArgs e)
         {
@@ -58,7 +58,7 @@ namespace Movies
 
         /// <summary>
         /// The dialog's result is not checked; only an empty SelectedPath skips the add, and the
-        /// list is saved even when nothing was added.
+        /// list is saved even when nothing was added, unless it still holds the placeholder.
         /// </summary>
         private void movieDefAdd_Click(object sender, EventArgs e)
         {
@@ -81,6 +81,8 @@ namespace Movies
         /// </summary>
         private void updateMovieFolder()
         {
+            if (folderList.Items.Contains("------ Add Folders ------"))
+                return;
             IEnumerator currentList = folderList.Items.GetEnumerator();
             HelperDataProvider.getDataStore().updateMoviesFolder(currentList);
         }
@@ -105,17 +107,17 @@ namespace Movies
                 return;
             foreach (string movieFolder in listOfFolder)
             {
-                movieFolder.Trim();
+                string trimmedFolder = movieFolder.Trim();
                 // Only the first pass can find the placeholder; later passes skip the clear.
                 if (folderList.Items.Contains("------ Add Folders ------"))
                     folderList.Items.Clear();
-                folderList.Items.Add(movieFolder);
+                folderList.Items.Add(trimmedFolder);
             }
         }
 
         private void doneButton_Click(object sender, EventArgs e)
         {
-            Dispose();
+            Close();
         }
 
         private void MovieDef_FormClosed(object sender, FormClosedEventArgs e)
