@@ -5,7 +5,7 @@
  * it. Each row's Tag holds the row's base folder joined with its file name. The Play button, a
  * double-click and the Enter key all start that path, and the mark button also does so after
  * setting IsAlreadySeen on the MovieDetails passed in. The path-and-mode constructor leaves
- * movieDetails null and, when findMode is true, disposes the mark button.
+ * movieDetails null, so the mark button only plays, and, when findMode is true, disposes it.
  */
 using System;
 using System.Collections.Generic;
@@ -303,7 +303,8 @@ namespace Movies
         {
             DataGridViewRow currentRow = this.MovieNamesGrid.CurrentRow;
             // CurrentRow is the row holding the focused cell, and its Tag is the full path stored
-            // by loadMovieNames.
+            // by loadMovieNames; with no row there is nothing to play.
+            if (currentRow == null) return;
             string source = currentRow.Tag.ToString();
             System.Diagnostics.Process.Start(source);
         }
@@ -313,6 +314,7 @@ namespace Movies
         private void button1_Click(object sender, EventArgs e)
         {
             DataGridViewRow currentRow = this.MovieNamesGrid.CurrentRow;
+            if (currentRow == null) return;
             string source = currentRow.Tag.ToString();
             System.Diagnostics.Process.Start(source);
         }
@@ -332,6 +334,7 @@ namespace Movies
             {
                 e.Handled = true;
                 DataGridViewRow currentRow = this.MovieNamesGrid.CurrentRow;
+                if (currentRow == null) return;
                 string source = currentRow.Tag.ToString();
                 System.Diagnostics.Process.Start(source);
             }
@@ -344,12 +347,16 @@ namespace Movies
             //
             // Mark as movie seen
             //
-            movieDetails.IsAlreadySeen = true;
-            movieDetails.SaveUserDetails();
+            if (movieDetails != null)
+            {
+                movieDetails.IsAlreadySeen = true;
+                movieDetails.SaveUserDetails();
+            }
             //
             // Play the Movie
             //
             DataGridViewRow currentRow = this.MovieNamesGrid.CurrentRow;
+            if (currentRow == null) return;
             // The seen flag is set and saved before the file is started, and the form is disposed
             // afterwards, which closes the window.
             string source = currentRow.Tag.ToString();

@@ -26,6 +26,20 @@ namespace Movies.Tests
         }
 
         [Fact]
+        public void PlayButtonsDoNothingWithoutARowOrAMovie()
+        {
+            FormShowMovies play = new FormShowMovies(Movie("m1", "Alpha", "notes.txt"), false);
+            WinDisplayControllor.ShowMovie(play);
+            Ui.Find<Button>(play, "button1").PerformClick();
+            Ui.Find<Button>(play, "markNClose").PerformClick();
+            DataGridView grid = Ui.Find<DataGridView>(play, "MovieNamesGrid");
+            System.Reflection.BindingFlags handler = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(FormShowMovies).GetMethod("MovieNamesGrid_CellDoubleClick", handler).Invoke(play, new object[] { grid, new DataGridViewCellEventArgs(0, -1) });
+            typeof(FormShowMovies).GetMethod("MovieNamesGrid_KeyDown", handler).Invoke(play, new object[] { grid, new KeyEventArgs(Keys.Return) });
+            Assert.False(play.IsDisposed);
+        }
+
+        [Fact]
         public void MarkSeenLastsAndDrivesTheSeenFilter()
         {
             Movie("m1", "Alpha", "a.avi");
