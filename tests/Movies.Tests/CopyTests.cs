@@ -65,6 +65,24 @@ namespace Movies.Tests
         }
 
         [Fact]
+        public void TransferWithoutABarGoesIntoADestinationNamedWithoutSeparator()
+        {
+            List<string[]> sources = twoMovies();
+            string copyTo = Directory.CreateDirectory(Path.Combine(Root, "copy")).FullName;
+            HelperFileDetailsGuide guide = accepted(sources, copyTo);
+            guide.getReport().Destination = copyTo;
+            guide.startCopy(null);
+            Assert.Equal(2500 * 1024, new FileInfo(Path.Combine(copyTo, "Alpha", "big.avi")).Length);
+
+            string moveTo = Directory.CreateDirectory(Path.Combine(Root, "move")).FullName;
+            guide = accepted(sources, moveTo);
+            guide.getReport().Destination = moveTo;
+            guide.startMove(null);
+            Assert.True(File.Exists(Path.Combine(moveTo, "Beta", "b.avi")));
+            Assert.False(Directory.Exists(sources[0][1]));
+        }
+
+        [Fact]
         public void TransferIsRefusedWhenTheMoviesDoNotFit()
         {
             List<string[]> sources = twoMovies();

@@ -36,10 +36,12 @@ namespace Movies.CopyUtility
         }
         /// <summary>
         /// Marshals like updateProgressMax, but failures are only reported, because a value above
-        /// Maximum throws and must not stop the transfer.
+        /// Maximum throws and must not stop the transfer. Without a bar there is nothing to update.
         /// </summary>
         private void updateProgress(int value)
         {
+            if (this.thisBas == null)
+                return;
             if (this.thisBas.InvokeRequired)
             {
                 try
@@ -277,6 +279,8 @@ namespace Movies.CopyUtility
                 }
 
                 String dest = fileReport.Destination;
+                if (!dest.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    dest += Path.DirectorySeparatorChar;
                 foreach (DTOFileMovementDetails detail in fileReport.ValidList)
                 {
                     // Existence is checked again at transfer time because files may have changed
@@ -289,8 +293,8 @@ namespace Movies.CopyUtility
                         }
                         else
                         {
-                            // The destination is concatenated with the relative name with no
-                            // separator, so Destination must end with a backslash.
+                            // The destination, ended with a separator above, is concatenated
+                            // with the relative name.
                             Directory.CreateDirectory(dest + detail.Name);
                         }
                     }
@@ -319,6 +323,8 @@ namespace Movies.CopyUtility
                 }
 
                 String dest = fileReport.Destination;
+                if (!dest.EndsWith(Path.DirectorySeparatorChar.ToString()))
+                    dest += Path.DirectorySeparatorChar;
                 List<String> forDeleteParent = new List<String>();
                 List<String> forDeleteChild = new List<String>();
                 foreach (DTOFileMovementDetails detail in fileReport.ValidList)
@@ -327,11 +333,13 @@ namespace Movies.CopyUtility
                     {
                         if (detail.IsFile)
                         {
-                            // A same-drive file is renamed in place; otherwise it is copied and
-                            // the source is deleted only after every copy has finished.
+                            // A same-drive file is renamed in place, or listed as skipped when that
+                            // fails; otherwise it is copied and the source is deleted only after
+                            // every copy has finished.
                             if (isSameDriveMove(detail.BaseFoolder, dest))
                             {
-                                move(detail.BaseFoolder + detail.Name, dest + detail.Name);
+                                if (!move(detail.BaseFoolder + detail.Name, dest + detail.Name))
+                                    fileReport.SkipList.Add(detail);
                             }
                             else
                             {
@@ -420,32 +428,43 @@ namespace Movies.CopyUtility
             if (buf == null)
                 buf = new byte[mbSize];
             Stream srcFile = File.OpenRead(srcfilename);
-            // FileMode.Create overwrites an existing destination file.
-            Stream dstFile = File.Open(destfilename, FileMode.Create);
-            BinaryReader rdFile = new BinaryReader(srcFile);
-            BinaryWriter wrFile = new BinaryWriter(dstFile);
-            int numBytes;
-            do
+            Stream dstFile = null;
+            try
             {
-                numBytes = rdFile.Read(buf, 0, mbSize);
-
-                if (numBytes <= 0)
-                    break;
-
-                wrFile.Write(buf, 0, numBytes);
-                byteCopied += numBytes;
-                // Uses > rather than >=, so an exact 1 MB total waits for the next chunk before
-                // the bar advances.
-                if (byteCopied > mbSize)
+                // FileMode.Create overwrites an existing destination file.
+                dstFile = File.Open(destfilename, FileMode.Create);
+                BinaryReader rdFile = new BinaryReader(srcFile);
+                BinaryWriter wrFile = new BinaryWriter(dstFile);
+                int numBytes;
+                do
                 {
-                    mbCopied++;
-                    byteCopied -= mbSize;
-                    updateProgress(mbCopied);
-                }
-            } while (numBytes >= mbSize);
+                    numBytes = rdFile.Read(buf, 0, mbSize);
 
-            rdFile.Close();
-            wrFile.Close();
+                    if (numBytes <= 0)
+                        break;
+
+                    wrFile.Write(buf, 0, numBytes);
+                    byteCopied += numBytes;
+                    // Uses > rather than >=, so an exact 1 MB total waits for the next chunk before
+                    // the bar advances.
+                    if (byteCopied > mbSize)
+                    {
+                        mbCopied++;
+                        byteCopied -= mbSize;
+                        updateProgress(mbCopied);
+                    }
+                } while (numBytes >= mbSize);
+
+                rdFile.Close();
+                wrFile.Close();
+            }
+            finally
+            {
+                // Closes both files also when opening the destination, a read or a write fails.
+                srcFile.Close();
+                if (dstFile != null)
+                    dstFile.Close();
+            }
             return true;
          }
 
