@@ -52,7 +52,7 @@ namespace Movies
                 // Starts at 1 and grows with every comparison, so each miss on the way to a match
                 // lowers the score.
                 int traversedIndex = 1;
-                int prevOffset = 0;
+                int prevOffset = -1;
                 int nextOffset = 0;
                 int matchingIndex = 0;
                 for (int smi = 0; smi < smallerSet.Length; smi++)
@@ -64,9 +64,8 @@ namespace Movies
                         prevOffset = nextOffset;
                         nextOffset = 0;
                     }
-                    // The search resumes after the last matched position, and index 0 of the
-                    // longer set is never compared. For "the matrix" against "the matrix": both
-                    // share index 0, so only "matrix" can match.
+                    // The search resumes after the last matched position; before the first match
+                    // it starts at index 0 of the longer set.
                     for (int bi = prevOffset + 1; bi < biggerSet.Length; bi++)
                     {
                         traversedIndex++;
@@ -274,9 +273,11 @@ namespace Movies
                     delimiter.Add("." + frag);
                     delimiter.Add("_" + frag);
                     delimiter.Add("-" + frag);
-                    // The bare fragment also cuts names where a tag like "hd" or "cam" appears
-                    // inside a word.
-                    delimiter.Add(frag);
+                    // The bare fragment is kept only for the file endings and "_details", which
+                    // follow the name directly, so a tag like "hd" or "cam" inside a word cuts
+                    // nothing.
+                    if (!Char.IsLetterOrDigit(frag, 0))
+                        delimiter.Add(frag);
                 }
             }
             return delimiter;

@@ -40,14 +40,15 @@ namespace Movies.Tests
         {
             string matrix = Movie("m1", "The.Matrix.1999.720p", "a.avi");
             Movie("m1", "Unknown_Home_Video", "a.avi");
-            DefineFolders(2, "m1");
+            Movie("m1", "Fast.Furious.2009", "a.avi");
+            DefineFolders(3, "m1");
             WinDisplayControllor.ShowMovieList();
             DataGridView grid = Ui.Field<DataGridView>(Main.MdiChildren.OfType<FormDisplayMoviesInList>().Single(), "moviesGrid");
 
             FormDownloadDetails window = download();
             ListView list = Ui.Field<ListView>(window, "movieListView");
             string[] statuses = list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).OrderBy(t => t).ToArray();
-            Assert.Equal(new[] { "Downloaded: The Matrix", "Not found" }, statuses);
+            Assert.Equal(new[] { "Downloaded: Fast & Furious", "Downloaded: The Matrix", "Not found" }, statuses);
 
             string entry = Path.Combine(Settings.Default.dataStoreLocation, "The.Matrix.1999.720p");
             Assert.Contains("URL=file:///" + matrix + "/", File.ReadAllText(Path.Combine(entry, "movie.url")));
@@ -55,7 +56,7 @@ namespace Movies.Tests
 
             // The views reload with the details, and the movie is listed once.
             Ui.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Any(r => "8.7".Equals(r.Cells["Rating"].Value)));
-            Assert.Equal(2, grid.Rows.Count);
+            Assert.Equal(3, grid.Rows.Count);
             DataGridViewRow row = grid.Rows.Cast<DataGridViewRow>().First(r => "8.7".Equals(r.Cells["Rating"].Value));
             Assert.Equal("The Matrix", row.Cells["Title"].Value);
             Assert.Equal("1999", row.Cells["Year"].Value);
