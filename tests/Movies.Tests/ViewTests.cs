@@ -18,17 +18,18 @@ namespace Movies.Tests
         {
             Movie("m1", "The.Matrix.1999.720p", "a.avi");
             Movie("m1", "Inception (2010) BRRip", "a.avi");
+            Movie("m1", "Happy.Birthday.2010", "a.avi");
             string linked = Movie("m2", "Some_Film-DVDRip", "a.avi");
             // A data store entry links to the movie folder, which is then not listed again.
             string entry = Path.Combine(Settings.Default.dataStoreLocation, "Stored");
             Directory.CreateDirectory(entry);
             File.WriteAllText(Path.Combine(entry, "movie.url"), "[InternetShortcut]\r\nURL=file:///" + linked + "/\r\n");
 
-            DefineFolders(3, "m1", "m2");
+            DefineFolders(4, "m1", "m2");
 
             var movies = HelperDataProvider.getDataStore().getMovieDefinitions();
             Assert.Equal(entry, movies[0].LoadLocation);
-            Assert.Equal(new[] { "Inception", "Stored", "The Matrix" }, names());
+            Assert.Equal(new[] { "Happy Birthday", "Inception", "Stored", "The Matrix" }, names());
         }
 
         [Fact]
@@ -146,7 +147,10 @@ namespace Movies.Tests
             Assert.Equal(2, define.folderList.Items.Count);
             define.folderList.SelectedIndex = 1;
             Ui.Find<Button>(define, "movieDefRemove").PerformClick();
+            bool closed = false;
+            define.FormClosed += delegate { closed = true; };
             Ui.Find<Button>(define, "doneButton").PerformClick();
+            Assert.True(closed);
             Assert.True(define.IsDisposed);
             Ui.WaitFor(() => grid.Rows.Count == 1);
             Assert.Equal(Path.Combine(Root, "m1"), Settings.Default.folderNames);
@@ -155,6 +159,16 @@ namespace Movies.Tests
             Movie("m1", "Gamma", "c.avi");
             HelperDataProvider.getDataStore().scanMoviesDetailsChanges();
             Ui.WaitFor(() => grid.Rows.Count == 2);
+        }
+
+        [Fact]
+        public void RemoveOnANewListSavesNoPlaceholder()
+        {
+            HelperDataProvider.getDataStore().updateMoviesFolder(new string[0].GetEnumerator());
+            WinDisplayControllor.ShowMovieDefineMovieWin();
+            FormDefineMovieLocation define = Main.MdiChildren.OfType<FormDefineMovieLocation>().Single();
+            Ui.Find<Button>(define, "movieDefRemove").PerformClick();
+            Assert.Equal("", Settings.Default.folderNames);
         }
     }
 }
