@@ -224,22 +224,28 @@ namespace Movies
            String actualLocation = null;
            String line = null;
            String ky = "URL=file:///";
-           do
+           try
            {
-               line = reader.ReadLine();
-               if (line == null)
+               do
                {
-                   break;
+                   line = reader.ReadLine();
+                   if (line == null)
+                   {
+                       break;
+                   }
+                   line = line.Trim();
                }
-               line = line.Trim();
-           }
-           while (line.StartsWith(ky) == false);
+               while (line.StartsWith(ky) == false);
 
-           if (line != null)
-           {
-               actualLocation = line.Substring(ky.Length, line.Length - ky.Length - 1);
+               if (line != null)
+               {
+                   actualLocation = line.Substring(ky.Length, line.Length - ky.Length - 1);
+               }
            }
-           reader.Close();
+           finally
+           {
+               reader.Close();
+           }
            return actualLocation;
        }
        public List<MovieDetails> getMovieDefinitions()

@@ -340,42 +340,42 @@ namespace Movies
             details.Append("\n            <td valign=\"top\">");
             details.Append("\n                <b>Genre</b> </td>");
             details.Append("\n            <td valign=\"top\" colspan=\"3\">");
-            details.Append("\n                <b>:</b><genre>" + movieDetails.GenreList.Replace("&", "&amp;") + "</genre></td>");
+            details.Append("\n                <b>:</b><genre>" + movieDetails.getActualValue(movieDetails.GenreList).Replace("&", "&amp;") + "</genre></td>");
             details.Append("\n        </tr>");
 
             details.Append("\n        <tr>");
             details.Append("\n            <td valign=\"top\">");
             details.Append("\n                <b>Director</b> </td>");
             details.Append("\n            <td valign=\"top\" colspan=\"3\">");
-            details.Append("\n                <b>:</b><director>" + movieDetails.Director.Replace("&", "&amp;") + "</director></td>");
+            details.Append("\n                <b>:</b><director>" + movieDetails.getActualValue(movieDetails.Director).Replace("&", "&amp;") + "</director></td>");
             details.Append("\n        </tr>");
 
             details.Append("\n        <tr>");
             details.Append("\n            <td valign=\"top\">");
             details.Append("\n                <b>Studio</b> </td>");
             details.Append("\n            <td valign=\"top\" colspan=\"3\">");
-            details.Append("\n                <b>:</b><studio>" + movieDetails.Studios + "</studio></td>");
+            details.Append("\n                <b>:</b><studio>" + String.Join(", ", movieDetails.Studios ?? new String[0]) + "</studio></td>");
             details.Append("\n        </tr>");
 
             details.Append("\n        <tr>");
             details.Append("\n            <td valign=\"top\">");
             details.Append("\n                <b>Writer</b></td>");
             details.Append("\n            <td valign=\"top\" colspan=\"3\">");
-            details.Append("\n                <b>:</b><writer>" + movieDetails.Writer.Replace("&", "&amp;") + "</writer></td>");
+            details.Append("\n                <b>:</b><writer>" + movieDetails.getActualValue(movieDetails.Writer).Replace("&", "&amp;") + "</writer></td>");
             details.Append("\n        </tr>");
 
             details.Append("\n        <tr>");
             details.Append("\n            <td valign=\"top\">");
             details.Append("\n                <b>Actor</b></td>");
             details.Append("\n            <td valign=\"top\" colspan=\"4\">");
-            details.Append("\n                <b>:</b><actors>" + movieDetails.Actors.Replace("&", "&amp;") + "</actors></td>");
+            details.Append("\n                <b>:</b><actors>" + movieDetails.getActualValue(movieDetails.Actors).Replace("&", "&amp;") + "</actors></td>");
             details.Append("\n        </tr>");
 
             details.Append("\n        <tr>");
             details.Append("\n            <td valign=\"top\">");
             details.Append("\n                <b>Plot</b></td>");
             details.Append("\n            <td valign=\"top\" colspan=\"4\" align=\"justify\" style=\"text-align:justify\">");
-            details.Append("\n                <b>:</b><plot>" + movieDetails.Plot.Replace("&", "&amp;") + "</plot></td>");
+            details.Append("\n                <b>:</b><plot>" + movieDetails.getActualValue(movieDetails.Plot).Replace("&", "&amp;") + "</plot></td>");
             details.Append("\n        </tr>");
 
             details.Append("\n    </table>");
@@ -406,7 +406,10 @@ namespace Movies
             }
             catch (Exception ex)
             {
+                // An unreadable details file leaves the movie named from its folder, as with none.
                 HelperContentProvider.OmitWarning(ex);
+                fs.Close();
+                details.Name = HelperNameUtil.NormalizeMovieName(Path.GetFileName(details.LoadLocation));
                 return null;
             }
 
