@@ -32,24 +32,27 @@ namespace IMDBAPI
         /// </summary>
         public ImdbMovie GetMovieByName(string movieName, string year)
         {
-            WebClient conn = new WebClient();
-            XmlSerializer deserializer =
-                  new XmlSerializer(typeof(ImdbMovieResult));
+            using (WebClient conn = new WebClient())
+            {
+                XmlSerializer deserializer =
+                      new XmlSerializer(typeof(ImdbMovieResult));
 
-            byte[] response =
-                  conn.DownloadData(String.Format(NAME_SEARCH_URL, Uri.EscapeDataString(movieName), Uri.EscapeDataString(year)));
-            // The response bytes are always decoded as UTF-8, whatever encoding the server
-            // declares.
-            string xmlResponse = Encoding.UTF8.GetString(response);
+                byte[] response =
+                      conn.DownloadData(String.Format(NAME_SEARCH_URL, Uri.EscapeDataString(movieName), Uri.EscapeDataString(year)));
+                // The response bytes are always decoded as UTF-8, whatever encoding the server
+                // declares.
+                string xmlResponse = Encoding.UTF8.GetString(response);
 
-            TextReader reader =
-                  new StringReader(xmlResponse);
+                TextReader reader =
+                      new StringReader(xmlResponse);
 
-            ImdbMovieResult searchResult =
-                  (ImdbMovieResult)deserializer.Deserialize(reader);
+                ImdbMovieResult searchResult =
+                      (ImdbMovieResult)deserializer.Deserialize(reader);
 
-            // Returns whatever the result element holds, which may be null when no movie matched.
-            return searchResult.Movie;
+                // Returns whatever the result element holds, which may be null when no movie
+                // matched.
+                return searchResult.Movie;
+            }
         }
 
 
@@ -59,22 +62,24 @@ namespace IMDBAPI
         /// </summary>
         public ImdbMovie GetMovieById(string movieId)
         {
-            WebClient conn = new WebClient();
-            XmlSerializer deserializer =
-                  new XmlSerializer(typeof(ImdbMovieResult));
+            using (WebClient conn = new WebClient())
+            {
+                XmlSerializer deserializer =
+                      new XmlSerializer(typeof(ImdbMovieResult));
 
 
-            byte[] response =
-                  conn.DownloadData(String.Format(ID_SEARCH_URL, movieId));
-            string xmlResponse = Encoding.UTF8.GetString(response);
+                byte[] response =
+                      conn.DownloadData(String.Format(ID_SEARCH_URL, movieId));
+                string xmlResponse = Encoding.UTF8.GetString(response);
 
-            TextReader reader =
-                  new StringReader(xmlResponse);
+                TextReader reader =
+                      new StringReader(xmlResponse);
 
-            ImdbMovieResult searchResult =
-                  (ImdbMovieResult)deserializer.Deserialize(reader);
+                ImdbMovieResult searchResult =
+                      (ImdbMovieResult)deserializer.Deserialize(reader);
 
-            return searchResult.Movie;
+                return searchResult.Movie;
+            }
         }
 
     }

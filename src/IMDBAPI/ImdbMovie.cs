@@ -57,7 +57,10 @@ namespace IMDBAPI
         /// </summary>
         public void DownalodCoverAt(string path)
         {
-            new WebClient().DownloadFile(CoverURL, path);
+            using (WebClient conn = new WebClient())
+            {
+                conn.DownloadFile(CoverURL, path);
+            }
         }
     }
 }
