@@ -65,7 +65,7 @@ namespace Movies
             this.progressBar.Maximum = this.toDownload.Count;
             this.running = true;
             this.statusLabel.Text = "Downloading the details of " + this.toDownload.Count + " movie(s)...";
-            HeplerBGProcesses.addBGProcess(this, this.progressBar, "Downloading Movie Details", true);
+            HelperBGProcesses.addBGProcess(this, this.progressBar, "Downloading Movie Details", true);
             new System.Threading.Thread(this.downloadAll).Start();
         }
 

@@ -80,7 +80,7 @@ namespace Movies
         {
             this.startButton.Enabled = false;
             this.browseButton.Enabled = false;
-            HeplerBGProcesses.addBGProcess(this, this.progressBar, this.move ? "Moving Movies" : "Copying Movies", true);
+            HelperBGProcesses.addBGProcess(this, this.progressBar, this.move ? "Moving Movies" : "Copying Movies", true);
             new System.Threading.Thread(delegate()
             {
                 if (this.move)

@@ -292,7 +292,7 @@ namespace Movies
         /// </summary>
         private void bgProcessProgress_Click(object sender, EventArgs e)
         {
-            HeplerBGProcesses.showProgressDetails();
+            HelperBGProcesses.showProgressDetails();
         }
 
         /// <summary>
@@ -331,7 +331,7 @@ namespace Movies
                 return;
             e.Cancel = true;
             WinDisplayControllor.DisplayDialog("Can't close before Background Process finishes their Job(s)");
-            HeplerBGProcesses.showProgressDetails();
+            HelperBGProcesses.showProgressDetails();
         }
 
         private void commentsOrReportBugToolStripMenuItem_Click(object sender, EventArgs e)

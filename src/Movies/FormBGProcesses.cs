@@ -2,7 +2,7 @@ namespace Movies
 {
     public class FormBGProcesses : System.Windows.Forms.Form
     {
-        private System.Collections.Generic.List<HeplerBGProcesses> list;
+        private System.Collections.Generic.List<HelperBGProcesses> list;
         private System.Windows.Forms.GroupBox[] processName;
         
         /// <summary>
@@ -14,7 +14,7 @@ namespace Movies
         private System.Windows.Forms.Panel buttonPanel;
         private System.Windows.Forms.Button okButton;
 
-        public FormBGProcesses(System.Collections.Generic.List<HeplerBGProcesses> listPassed)
+        public FormBGProcesses(System.Collections.Generic.List<HelperBGProcesses> listPassed)
         {
             this.InitializeComponent();
             this.list = listPassed;
@@ -34,7 +34,7 @@ namespace Movies
             {
                 this.processName = new System.Windows.Forms.GroupBox[this.list.Count];
                 int i = 0;
-                foreach (HeplerBGProcesses helper in this.list)
+                foreach (HelperBGProcesses helper in this.list)
                 {
                     if (helper == null || helper.Completed)
                     {
@@ -79,7 +79,7 @@ namespace Movies
         #endregion
 
         #region addProcessTab()
-        private void addProcessTab(HeplerBGProcesses helper, System.Windows.Forms.GroupBox processName)
+        private void addProcessTab(HelperBGProcesses helper, System.Windows.Forms.GroupBox processName)
         {
             //
             // progressBarName
@@ -151,14 +151,14 @@ namespace Movies
             //
             if (control.Tag != null)
             {
-                HeplerBGProcesses helperNeeded = (HeplerBGProcesses)control.Tag;
+                HelperBGProcesses helperNeeded = (HelperBGProcesses)control.Tag;
                 formHelper = helperNeeded.Form;
                 this.showHiddenForm(formHelper);
             }
         }        
         #endregion
 
-        #region Dispose Funcitons
+        #region Dispose Functions
         #region disposeThis()
         private delegate void DisposeThis();
         private void disposeThis()
@@ -174,8 +174,8 @@ namespace Movies
         #endregion
 
         #region DisposeControl
-        private delegate void DisposeControl(HeplerBGProcesses ctl);
-        private void disposeControl(HeplerBGProcesses helper)
+        private delegate void DisposeControl(HelperBGProcesses ctl);
+        private void disposeControl(HelperBGProcesses helper)
         {
             if (helper.ParentControl.InvokeRequired)
             {
@@ -196,7 +196,7 @@ namespace Movies
         private void bgProcessPanel_ControlRemoved(object sender, System.Windows.Forms.ControlEventArgs e)
         {
             this.Dispose();
-            HeplerBGProcesses.reloadBGProcessWin();
+            HelperBGProcesses.reloadBGProcessWin();
         }
         #endregion
         #endregion
@@ -204,11 +204,11 @@ namespace Movies
         #region timer_tick()
         private void timer_Tick(object sender, System.EventArgs e)
         {
-            int progressBarPersentage = 0;
+            int progressBarPercentage = 0;
             int count = 0;
             this.timer.Interval = 1000;
             bool completed = false;
-            foreach (HeplerBGProcesses helper in this.list)
+            foreach (HelperBGProcesses helper in this.list)
             {
                 int percentageComplete = helper.updateProgress();
 
@@ -233,9 +233,9 @@ namespace Movies
                     else helper.Form.Dispose();
                 }
                 //
-                // Consolodate the processName
+                // Consolidate the processName
                 //
-                progressBarPersentage += percentageComplete;
+                progressBarPercentage += percentageComplete;
                 count++;
             }
             //
@@ -243,10 +243,10 @@ namespace Movies
             //
             if (count > 0)
             {
-                progressBarPersentage /= count;
+                progressBarPercentage /= count;
             }
             FormMainWindow fmw = (FormMainWindow)WinDisplayControllor.MDIParent;
-            fmw.updateProcessInfo(progressBarPersentage);
+            fmw.updateProcessInfo(progressBarPercentage);
 
             //
             // Check if all the Processes are completed
@@ -254,7 +254,7 @@ namespace Movies
             if (completed)
             {
                 this.Dispose();
-                HeplerBGProcesses.reloadBGProcessWin();
+                HelperBGProcesses.reloadBGProcessWin();
                 this.timer.Enabled = false;
             }
         }

@@ -8,11 +8,11 @@ namespace Movies
     /// Tracks background jobs and rebuilds the shared progress window that lists the jobs still
     /// running.
     /// </summary>
-    public class HeplerBGProcesses
+    public class HelperBGProcesses
     {
        
         //global
-        private static List<HeplerBGProcesses> list = new List<HeplerBGProcesses>();
+        private static List<HelperBGProcesses> list = new List<HelperBGProcesses>();
         private static Form bgProcessForm;
         private delegate int UpdateProgress();
 
@@ -26,7 +26,7 @@ namespace Movies
         private Boolean completed;
         private Control control;
 
-        private HeplerBGProcesses()
+        private HelperBGProcesses()
         {
         }
 
@@ -45,18 +45,18 @@ namespace Movies
         }
         public static void addBGProcess(Form formInfo, ProgressBar progressInfo, String labelInfo, Boolean showOnDone)
         {
-            HeplerBGProcesses helper = new HeplerBGProcesses();
+            HelperBGProcesses helper = new HelperBGProcesses();
             helper.Form = formInfo;
             helper.ProgressBar = progressInfo;
             helper.Label = labelInfo;
             helper.ShowOnDone = showOnDone;
-            HeplerBGProcesses.list.Add(helper);
+            HelperBGProcesses.list.Add(helper);
 
             reloadBGProcessWin();
         }
-        private static void removeBGProcess(HeplerBGProcesses helper)
+        private static void removeBGProcess(HelperBGProcesses helper)
         {
-            HeplerBGProcesses.list.Remove(helper);
+            HelperBGProcesses.list.Remove(helper);
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Movies
         /// </summary>
         public static void reloadBGProcessWin()
         {
-            List<HeplerBGProcesses> toList = new List<HeplerBGProcesses>();
+            List<HelperBGProcesses> toList = new List<HelperBGProcesses>();
 
             if (bgProcessForm != null
                 && !bgProcessForm.IsDisposed)
@@ -73,7 +73,7 @@ namespace Movies
                 bgProcessForm.Dispose();
             }
 
-            foreach (HeplerBGProcesses info in HeplerBGProcesses.list)
+            foreach (HelperBGProcesses info in HelperBGProcesses.list)
             {
                 if (info.Completed == false)
                 {
@@ -82,7 +82,7 @@ namespace Movies
             }
 
             list = toList;
-            bgProcessForm = new FormBGProcesses(HeplerBGProcesses.list);
+            bgProcessForm = new FormBGProcesses(HelperBGProcesses.list);
         }
 
         //specific property setters&getters
