@@ -35,7 +35,7 @@ namespace Movies
             this.guide = new HelperFileDetailsGuide(sources);
             this.Text = (move ? "Move " : "Copy ") + sources.Count + " Movie(s) To...";
             this.startButton.Text = move ? "Start Move" : "Start Copy";
-            this.sizeLabel.Text = "Size of the movies: " + this.guide.getTotleSize().ToString("0.00") + " MB";
+            this.sizeLabel.Text = "Size of the movies: " + this.guide.getTotalSize().ToString("0.00") + " MB";
             this.setDestination(Settings.Default.FileActionLastSelectedPath);
         }
 
@@ -60,9 +60,9 @@ namespace Movies
                 this.reportLabel.Text = "This folder can't be written.";
                 return;
             }
-            this.reportLabel.Text = "Free space: " + report.AvailbaleSize.ToString("0.00") + " MB. "
-                + (report.IsSizeAvailbale ? "The movies fit." : "The movies don't fit.");
-            this.startButton.Enabled = report.Destination != null && report.IsSizeAvailbale;
+            this.reportLabel.Text = "Free space: " + report.AvailableSize.ToString("0.00") + " MB. "
+                + (report.IsSizeAvailable ? "The movies fit." : "The movies don't fit.");
+            this.startButton.Enabled = report.Destination != null && report.IsSizeAvailable;
         }
 
         private void browseButton_Click(object sender, EventArgs e)

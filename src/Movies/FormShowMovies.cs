@@ -240,7 +240,7 @@ namespace Movies
                                 string[] temp = new string[2];
 
                                 temp[0] = details.Name;
-                                temp[1] = details.BaseFoolder;
+                                temp[1] = details.BaseFolder;
                                 int rowNeeded = this.MovieNamesGrid.Rows.Add(temp);
                                 // The play path is plain concatenation with no separator inserted,
                                 // e.g. folder "D:\Films\" and name "a.avi" give "D:\Films\a.avi".

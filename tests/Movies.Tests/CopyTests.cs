@@ -39,7 +39,7 @@ namespace Movies.Tests
             DTOFileMovementReport report = guide.getReport();
             report.Destination = destination + Path.DirectorySeparatorChar;
             report.IsDestinationWriteAllowed = true;
-            report.AvailbaleSize = 1000;
+            report.AvailableSize = 1000;
             return guide;
         }
 
@@ -88,7 +88,7 @@ namespace Movies.Tests
             List<string[]> sources = twoMovies();
             string copyTo = Directory.CreateDirectory(Path.Combine(Root, "copy")).FullName;
             HelperFileDetailsGuide guide = accepted(sources, copyTo);
-            guide.getReport().AvailbaleSize = 1;
+            guide.getReport().AvailableSize = 1;
             guide.startCopy(new ProgressBar());
             Assert.Empty(Directory.GetFileSystemEntries(copyTo));
         }

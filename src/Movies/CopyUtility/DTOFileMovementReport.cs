@@ -16,13 +16,13 @@ namespace Movies.CopyUtility
         public List<DTOFileMovementDetails> SkipList { get { return skipList; } }
 
         public double Size { get; set; }
-        public double AvailbaleSize { get; set; }
+        public double AvailableSize { get; set; }
         public String Destination { get; set; }
         public bool IsDestinationWriteAllowed { get; set; }
 
-        public bool IsSizeAvailbale
+        public bool IsSizeAvailable
         {
-            get { return Size <= AvailbaleSize; }
+            get { return Size <= AvailableSize; }
         }
     }
 }

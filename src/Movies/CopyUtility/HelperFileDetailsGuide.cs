@@ -4,7 +4,6 @@ using System.IO;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Windows.Forms;
-using Movies.CopyUtility;
 
 namespace Movies.CopyUtility
 {
@@ -16,7 +15,7 @@ namespace Movies.CopyUtility
     class HelperFileDetailsGuide
     {
         private DTOFileMovementReport fileReport;
-        private ProgressBar thisBas;
+        private ProgressBar progressBar;
 
         /// <summary>
         /// The bar may be owned by the UI thread; the call is marshalled through the MDI parent
@@ -24,14 +23,14 @@ namespace Movies.CopyUtility
         /// </summary>
         private void updateProgressMax(int value)
         {
-            if (this.thisBas.InvokeRequired)
+            if (this.progressBar.InvokeRequired)
             {
                 SetProgressMax dlgt = new SetProgressMax(updateProgressMax);
                 WinDisplayControllor.MDIParent.Invoke(dlgt, new object[] { value });
             }
             else
             {
-                thisBas.Maximum = Convert.ToInt32(value);
+                progressBar.Maximum = value;
             }
         }
         /// <summary>
@@ -40,9 +39,9 @@ namespace Movies.CopyUtility
         /// </summary>
         private void updateProgress(int value)
         {
-            if (this.thisBas == null)
+            if (this.progressBar == null)
                 return;
-            if (this.thisBas.InvokeRequired)
+            if (this.progressBar.InvokeRequired)
             {
                 try
                 {
@@ -58,7 +57,7 @@ namespace Movies.CopyUtility
             {
                 try
                 {
-                    thisBas.Value = Convert.ToInt32(value);
+                    progressBar.Value = value;
                 }
                 catch (Exception ex)
                 {
@@ -136,7 +135,7 @@ namespace Movies.CopyUtility
         /// </summary>
         public DTOFileMovementReport setDestination(String destination)
         {
-            fileReport.AvailbaleSize = 0;
+            fileReport.AvailableSize = 0;
             fileReport.IsDestinationWriteAllowed = false;
 
             if (Directory.Exists(destination))
@@ -146,14 +145,13 @@ namespace Movies.CopyUtility
                 if (!isW)
                     return fileReport;
 
-                DirectoryInfo di = new DirectoryInfo(destination);
                 DriveInfo dr = new DriveInfo(destination);
                 if (dr.IsReady)
                 {
                     double size = Convert.ToDouble(dr.AvailableFreeSpace);
                     // Free bytes become megabytes to match Size; for example 5,368,709,120 bytes
                     // gives 5120.
-                    fileReport.AvailbaleSize = size / (1024 * 1024);
+                    fileReport.AvailableSize = size / mbSize;
                     fileReport.IsDestinationWriteAllowed = true;
                     // Destination is only set when the drive is ready, and copy and move both
                     // refuse to run while it is null.
@@ -214,7 +212,7 @@ namespace Movies.CopyUtility
                     fileReport.ValidList.Add(newEntry);
 
                     double fileSize = Convert.ToDouble((fileRow.Length));
-                    fileSize /= (1024 * 1024);
+                    fileSize /= mbSize;
                     // Size is a running total in megabytes across every source; it is never reset.
                     fileReport.Size += fileSize;
                 }
@@ -240,7 +238,7 @@ namespace Movies.CopyUtility
             }
             return retValue;
         }
-        public double getTotleSize()
+        public double getTotalSize()
         {
             return (fileReport.Size);
         }
@@ -255,7 +253,6 @@ namespace Movies.CopyUtility
                 if (fullName.EndsWith(Path.DirectorySeparatorChar.ToString()) && fullName.Length > 1)
                     fullName = fullName.Substring(0, fullName.Length - 1);
                 int locationOfFileName = fullName.LastIndexOf(Path.DirectorySeparatorChar) + 1;
-                int iSrtLenth = fullName.Length;
                 if (fullName.Length > 0 && locationOfFileName > 0)
                 {
                     nameRetVal = fullName.Substring(locationOfFileName, fullName.Length - locationOfFileName);
@@ -268,11 +265,11 @@ namespace Movies.CopyUtility
         {
             if (fileReport.Destination != null &&
                 fileReport.IsDestinationWriteAllowed == true &&
-                fileReport.IsSizeAvailbale == true)
+                fileReport.IsSizeAvailable == true)
             {
                 if (bar != null)
                 {
-                    this.thisBas = bar;
+                    this.progressBar = bar;
                     // One is added so a total below 1 MB still gives a nonzero Maximum; rounding
                     // by Convert.ToInt32 can otherwise land under the final megabyte count.
                     updateProgressMax(Convert.ToInt32(fileReport.Size) + 1);
@@ -285,11 +282,11 @@ namespace Movies.CopyUtility
                 {
                     // Existence is checked again at transfer time because files may have changed
                     // since the scan; anything gone is appended to SkipList.
-                    if ((File.Exists(detail.BaseFoolder + detail.Name)) || (Directory.Exists(detail.BaseFoolder + detail.Name)))
+                    if ((File.Exists(detail.BaseFolder + detail.Name)) || (Directory.Exists(detail.BaseFolder + detail.Name)))
                     {
                         if (detail.IsFile)
                         {
-                            copy(detail.BaseFoolder + detail.Name, dest + detail.Name);
+                            copy(detail.BaseFolder + detail.Name, dest + detail.Name);
                         }
                         else
                         {
@@ -314,11 +311,11 @@ namespace Movies.CopyUtility
         {
             if (fileReport.Destination != null &&
                 fileReport.IsDestinationWriteAllowed == true &&
-                fileReport.IsSizeAvailbale == true)
+                fileReport.IsSizeAvailable == true)
             {
                 if (bar != null)
                 {
-                    this.thisBas = bar;
+                    this.progressBar = bar;
                     updateProgressMax(Convert.ToInt32(fileReport.Size) + 1);
                 }
 
@@ -329,28 +326,28 @@ namespace Movies.CopyUtility
                 List<String> forDeleteChild = new List<String>();
                 foreach (DTOFileMovementDetails detail in fileReport.ValidList)
                 {
-                    if ((File.Exists(detail.BaseFoolder + detail.Name)) || (Directory.Exists((detail.BaseFoolder + detail.Name))))
+                    if ((File.Exists(detail.BaseFolder + detail.Name)) || (Directory.Exists((detail.BaseFolder + detail.Name))))
                     {
                         if (detail.IsFile)
                         {
                             // A same-drive file is renamed in place, or listed as skipped when that
                             // fails; otherwise it is copied and the source is deleted only after
                             // every copy has finished.
-                            if (isSameDriveMove(detail.BaseFoolder, dest))
+                            if (isSameDriveMove(detail.BaseFolder, dest))
                             {
-                                if (!move(detail.BaseFoolder + detail.Name, dest + detail.Name))
+                                if (!move(detail.BaseFolder + detail.Name, dest + detail.Name))
                                     fileReport.SkipList.Add(detail);
                             }
                             else
                             {
-                                if (copy(detail.BaseFoolder + detail.Name, dest + detail.Name))
-                                    forDeleteChild.Add(detail.BaseFoolder + detail.Name);
+                                if (copy(detail.BaseFolder + detail.Name, dest + detail.Name))
+                                    forDeleteChild.Add(detail.BaseFolder + detail.Name);
                             }
                         }
                         else
                         {
                             Directory.CreateDirectory(dest + detail.Name);
-                            forDeleteParent.Add(detail.BaseFoolder + detail.Name);
+                            forDeleteParent.Add(detail.BaseFolder + detail.Name);
                         }
                     }
                     else
