@@ -55,7 +55,7 @@ namespace IMDBAPI
         /// Downloads the poster at CoverURL into the given file, blocking the caller; network
         /// errors propagate.
         /// </summary>
-        public void DownalodCoverAt(string path)
+        public void DownloadCoverAt(string path)
         {
             using (WebClient conn = new WebClient())
             {

@@ -42,10 +42,10 @@ namespace Movies
         private Button step2Back;
         private Button step2Close;
         private Button step2Next;
-        private LinkLabel openDownlaod;
+        private LinkLabel openDownload;
         private Label nameLabel;
         private MenuStrip menuStrip;
-        private ToolStripMenuItem downalod;
+        private ToolStripMenuItem download;
         private ToolStripMenuItem define;
 
         /// <summary>
@@ -81,7 +81,7 @@ namespace Movies
             this.label2 = new Label();
             this.label1 = new Label();
             this.menuStrip = new MenuStrip();
-            this.downalod = new ToolStripMenuItem();
+            this.download = new ToolStripMenuItem();
             this.define = new ToolStripMenuItem();
             this.tabPage2 = new TabPage();
             this.panel2 = new Panel();
@@ -93,7 +93,7 @@ namespace Movies
             this.label7 = new Label();
             this.label6 = new Label();
             this.tabPage3 = new TabPage();
-            this.openDownlaod = new LinkLabel();
+            this.openDownload = new LinkLabel();
             this.panel3 = new Panel();
             this.step2Back = new Button();
             this.step2Close = new Button();
@@ -228,7 +228,7 @@ namespace Movies
             // menuStrip
             // 
             this.menuStrip.Items.AddRange(new ToolStripItem[] {
-            this.downalod,
+            this.download,
             this.define});
             this.menuStrip.Location = new Point(3, 3);
             this.menuStrip.Name = "menuStrip";
@@ -237,13 +237,13 @@ namespace Movies
             this.menuStrip.Text = "menuStrip";
             this.menuStrip.Visible = false;
             // 
-            // downalod
+            // download
             // 
-            this.downalod.Name = "downalod";
-            this.downalod.ShortcutKeys = Keys.Control | Keys.L;
-            this.downalod.Size = new Size(111, 20);
-            this.downalod.Text = "Download Details";
-            this.downalod.Click += new EventHandler(this.downalod_Click);
+            this.download.Name = "download";
+            this.download.ShortcutKeys = Keys.Control | Keys.L;
+            this.download.Size = new Size(111, 20);
+            this.download.Text = "Download Details";
+            this.download.Click += new EventHandler(this.download_Click);
             // 
             // define
             // 
@@ -361,7 +361,7 @@ namespace Movies
             // tabPage3
             // 
             this.tabPage3.BackgroundImage = Properties.Resources.quickStartBG1;
-            this.tabPage3.Controls.Add(this.openDownlaod);
+            this.tabPage3.Controls.Add(this.openDownload);
             this.tabPage3.Controls.Add(this.panel3);
             this.tabPage3.Controls.Add(this.label9);
             this.tabPage3.Controls.Add(this.pictureBox2);
@@ -373,19 +373,19 @@ namespace Movies
             this.tabPage3.Text = "Step 2";
             this.tabPage3.UseVisualStyleBackColor = true;
             // 
-            // openDownlaod
+            // openDownload
             // 
-            this.openDownlaod.AutoSize = true;
-            this.openDownlaod.Font = new Font("Monotype Corsiva", 14.25F, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, ((byte)(0)));
-            this.openDownlaod.LinkColor = Color.FromArgb(0, 0, 192);
-            this.openDownlaod.Location = new Point(181, 120);
-            this.openDownlaod.Name = "openDownlaod";
-            this.openDownlaod.Size = new Size(42, 22);
-            this.openDownlaod.TabIndex = 11;
-            this.openDownlaod.TabStop = true;
-            this.openDownlaod.Text = "here";
-            this.openDownlaod.VisitedLinkColor = Color.FromArgb(0, 0, 192);
-            this.openDownlaod.LinkClicked += new LinkLabelLinkClickedEventHandler(this.openDownlaod_LinkClicked);
+            this.openDownload.AutoSize = true;
+            this.openDownload.Font = new Font("Monotype Corsiva", 14.25F, FontStyle.Bold | FontStyle.Italic, GraphicsUnit.Point, ((byte)(0)));
+            this.openDownload.LinkColor = Color.FromArgb(0, 0, 192);
+            this.openDownload.Location = new Point(181, 120);
+            this.openDownload.Name = "openDownload";
+            this.openDownload.Size = new Size(42, 22);
+            this.openDownload.TabIndex = 11;
+            this.openDownload.TabStop = true;
+            this.openDownload.Text = "here";
+            this.openDownload.VisitedLinkColor = Color.FromArgb(0, 0, 192);
+            this.openDownload.LinkClicked += new LinkLabelLinkClickedEventHandler(this.openDownload_LinkClicked);
             // 
             // panel3
             // 
@@ -569,7 +569,7 @@ namespace Movies
             WinDisplayControllor.ShowMovieDefineMovieWin();
         }
 
-        private void openDownlaod_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void openDownload_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             WinDisplayControllor.ShowDetailsDownloadWin();
         }
@@ -578,7 +578,7 @@ namespace Movies
         /// These hidden menu items do the same two things as the links, with Ctrl+L and Ctrl+D set
         /// as their shortcut keys.
         /// </summary>
-        private void downalod_Click(object sender, EventArgs e)
+        private void download_Click(object sender, EventArgs e)
         {
             WinDisplayControllor.ShowDetailsDownloadWin();
         }

@@ -17,7 +17,7 @@ namespace Movies
 {
     public class FormShowMovies : Form
     {
-        #region Delegate Defintion
+        #region Delegate Definition
         private delegate void InitMovieLoad();
         #endregion
 

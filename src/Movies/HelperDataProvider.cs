@@ -17,7 +17,7 @@ namespace Movies
    public class HelperDataProvider
     {
        //will be accessed via multiple from-end-user threads
-       private static HelperDataProvider instanse;
+       private static HelperDataProvider instance;
 
        private List<string> moviesFolders;
 
@@ -37,11 +37,11 @@ namespace Movies
        /// </summary>
        public static HelperDataProvider getDataStore()
        {
-           if (instanse == null)
+           if (instance == null)
            {
-               instanse = new HelperDataProvider();
+               instance = new HelperDataProvider();
            }
-           return instanse;
+           return instance;
        }
        public void initDataStore()
        {
@@ -223,7 +223,7 @@ namespace Movies
                new System.IO.StreamReader(shortcutFile);
            String actualLocation = null;
            String line = null;
-           String ky = "URL=file:///";
+           String urlPrefix = "URL=file:///";
            try
            {
                do
@@ -235,11 +235,11 @@ namespace Movies
                    }
                    line = line.Trim();
                }
-               while (line.StartsWith(ky) == false);
+               while (line.StartsWith(urlPrefix) == false);
 
                if (line != null)
                {
-                   actualLocation = line.Substring(ky.Length, line.Length - ky.Length - 1);
+                   actualLocation = line.Substring(urlPrefix.Length, line.Length - urlPrefix.Length - 1);
                }
            }
            finally

@@ -106,7 +106,7 @@ namespace Movies
                     this.hasUpdated = false;
                     DateTime _now = DateTime.Now;
                     String dateString = _now.Year + "/" + _now.Month + "/" + _now.Day;
-                    HelperDataStoreManager.AddSeenRecord(this.Name, this.UserRatting, dateString);
+                    HelperDataStoreManager.AddSeenRecord(this.Name, this.UserRating, dateString);
                 }
                 else
                 {
@@ -135,7 +135,7 @@ namespace Movies
             }
         }
 
-        public String UserRatting
+        public String UserRating
         {
             get;
             set;
@@ -176,7 +176,7 @@ namespace Movies
             {
                 try
                 {
-                    (this.imdbMovieDetail ?? new ImdbMovie { CoverURL = this.ImdbCoverURL }).DownalodCoverAt(this.LoadLocation + "\\" + OLD_COVER_FILE);
+                    (this.imdbMovieDetail ?? new ImdbMovie { CoverURL = this.ImdbCoverURL }).DownloadCoverAt(this.LoadLocation + "\\" + OLD_COVER_FILE);
                 }
                 catch (Exception _ex)
                 {
@@ -398,11 +398,11 @@ namespace Movies
                 return details;
             }
             FileStream fs = new FileStream(details.HtmlLocation, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-            XmlDocument CompSpecs = new XmlDocument();
-            CompSpecs.XmlResolver = null;
+            XmlDocument htmlDocument = new XmlDocument();
+            htmlDocument.XmlResolver = null;
             try
             {
-                CompSpecs.Load(fs);
+                htmlDocument.Load(fs);
             }
             catch (Exception ex)
             {
@@ -413,27 +413,27 @@ namespace Movies
                 return null;
             }
 
-            details.Name = readElement("title", CompSpecs);
-            details.ImdbRating = readElement("rating", CompSpecs);
-            details.ImdbVotes = readElement("votes", CompSpecs);
-            details.Runtime = readElement("runtime", CompSpecs);
-            details.Year = readElement("year", CompSpecs);
-            details.Rated = readElement("rated", CompSpecs);
-            details.GenreList = readElement("genre", CompSpecs);
-            details.Director = readElement("director", CompSpecs);
-            details.Writer = readElement("writer", CompSpecs);
-            details.Actors = readElement("actors", CompSpecs);
-            details.Plot = readElement("plot", CompSpecs);
-            details.Released = readElement("released", CompSpecs);
-            details.ImdbID = readElement("imdb_title", CompSpecs);
+            details.Name = readElement("title", htmlDocument);
+            details.ImdbRating = readElement("rating", htmlDocument);
+            details.ImdbVotes = readElement("votes", htmlDocument);
+            details.Runtime = readElement("runtime", htmlDocument);
+            details.Year = readElement("year", htmlDocument);
+            details.Rated = readElement("rated", htmlDocument);
+            details.GenreList = readElement("genre", htmlDocument);
+            details.Director = readElement("director", htmlDocument);
+            details.Writer = readElement("writer", htmlDocument);
+            details.Actors = readElement("actors", htmlDocument);
+            details.Plot = readElement("plot", htmlDocument);
+            details.Released = readElement("released", htmlDocument);
+            details.ImdbID = readElement("imdb_title", htmlDocument);
             fs.Close();
 
             return details;
         }
 
-        private static String readElement(String elementName, XmlDocument CompSpecs)
+        private static String readElement(String elementName, XmlDocument htmlDocument)
         {
-            XmlNodeList list = CompSpecs.GetElementsByTagName(elementName);
+            XmlNodeList list = htmlDocument.GetElementsByTagName(elementName);
             XmlElement element = (XmlElement)list[0];
             String result = "";
             if (element != null)
