@@ -27,18 +27,18 @@ namespace Movies
         private ToolTip toolTip;
         private ToolStripSeparator toolStripSeparator1;
         private ToolStripMenuItem exitToolStripMenuItem;
-        private ToolStripMenuItem optionsToolStripMenuItem;
+        private ToolStripMenuItem viewToolStripMenuItem;
         private ToolStripMenuItem defaultDisplayToolStripMenuItem;
         private ToolStripMenuItem iconSizeToolStripMenuItem;
         private ToolStripMenuItem reloadMovieDetailsToolStripMenuItem;
         private ToolStripMenuItem iconDisplayToolStripMenuItem;
         private ToolStripMenuItem detailedDisplayMenuItem;
-        private ToolStripMenuItem smallToolStripMenuItem;
+        private ToolStripMenuItem tinyIconToolStripMenuItem;
+        private ToolStripMenuItem smallIconToolStripMenuItem;
         private ToolStripMenuItem normalIconToolStripMenuItem;
         private ToolStripMenuItem mediumIconToolStripMenuItem;
         private ToolStripMenuItem largeIconToolStripMenuItem;
-        private ToolStripMenuItem largerIconToolStripMenuItem;
-        private ToolStripMenuItem detailsOnDetailedDIsplayToolStripMenuItem;
+        private ToolStripMenuItem detailsOnDetailedDisplayToolStripMenuItem;
         private ToolStripMenuItem titleToolStripMenuItem;
         private ToolStripMenuItem ratingToolStripMenuItem;
         private ToolStripMenuItem votesToolStripMenuItem;
@@ -50,7 +50,7 @@ namespace Movies
         private ToolStripMenuItem writerToolStripMenuItem;
         private ToolStripMenuItem actorToolStripMenuItem;
         private ToolStripMenuItem plotToolStripMenuItem;
-        private ToolStripMenuItem optionsToolStripMenuItem1;
+        private ToolStripMenuItem optionsToolStripMenuItem;
         private ToolStripMenuItem defaultSaveLocationToolStripMenuItem;
         private ToolStripSeparator toolStripSeparator2;
         private ToolStripMenuItem downloadMovieDetailsToolStripMenuItem;
@@ -61,7 +61,7 @@ namespace Movies
         private StatusStrip statusStrip;
         private ToolStripStatusLabel bgProcessLabel;
         private ToolStripProgressBar bgProcessProgress;
-        private ToolStripMenuItem betaToolStripMenuItem;
+        private ToolStripMenuItem helpToolStripMenuItem;
         private ToolStripMenuItem quickStartToolStripMenuItem;
         private ToolStripMenuItem changeNameToolStripMenuItem;
         private ToolStripSeparator toolStripMenuItem1;
@@ -229,11 +229,11 @@ namespace Movies
             ToolStripMenuItem ts = (ToolStripMenuItem)sender;
             int buttonSize = Convert.ToInt32(ts.Tag);
 
-            this.smallToolStripMenuItem.Checked = false;
+            this.tinyIconToolStripMenuItem.Checked = false;
+            this.smallIconToolStripMenuItem.Checked = false;
             this.normalIconToolStripMenuItem.Checked = false;
             this.mediumIconToolStripMenuItem.Checked = false;
             this.largeIconToolStripMenuItem.Checked = false;
-            this.largerIconToolStripMenuItem.Checked = false;
 
             Properties.Settings.Default.buttonSize = buttonSize;
             Properties.Settings.Default.Save();
@@ -247,32 +247,31 @@ namespace Movies
         /// <summary>
         /// Maps the saved buttonSize back to one checked item, the reverse of the Tag values. 0
         /// maps to the hidden "Tiny Icon" item; 4, and any value outside 0–3, maps to "Large Icon".
-        /// Item texts are shifted from field names: normalIcon shows "Small Icon".
         /// </summary>
         private void updateIconSizeInfo()
         {
-            this.smallToolStripMenuItem.Checked = false;
+            this.tinyIconToolStripMenuItem.Checked = false;
+            this.smallIconToolStripMenuItem.Checked = false;
             this.normalIconToolStripMenuItem.Checked = false;
             this.mediumIconToolStripMenuItem.Checked = false;
             this.largeIconToolStripMenuItem.Checked = false;
-            this.largerIconToolStripMenuItem.Checked = false;
             int num = Properties.Settings.Default.buttonSize;
             switch (num)
             {
                 case 0:
-                    this.smallToolStripMenuItem.Checked = true;
+                    this.tinyIconToolStripMenuItem.Checked = true;
                     return;
                 case 1:
-                    this.normalIconToolStripMenuItem.Checked = true;
+                    this.smallIconToolStripMenuItem.Checked = true;
                     return;
                 case 2:
-                    this.mediumIconToolStripMenuItem.Checked = true;
+                    this.normalIconToolStripMenuItem.Checked = true;
                     return;
                 case 3:
-                    this.largeIconToolStripMenuItem.Checked = true;
+                    this.mediumIconToolStripMenuItem.Checked = true;
                     return;
                 default:
-                    this.largerIconToolStripMenuItem.Checked = true;
+                    this.largeIconToolStripMenuItem.Checked = true;
                     return;
             }
         }
@@ -305,7 +304,7 @@ namespace Movies
         {
             if (this.statusStrip.InvokeRequired)
             {
-                this.Invoke((Delegate)new FormMainWindow.UpdateProcessInfo(this.updateProcessInfo), (object)percent);
+                this.Invoke(new FormMainWindow.UpdateProcessInfo(this.updateProcessInfo), percent);
             }
             else if (percent < 100 && percent > 0)
             {
@@ -368,7 +367,7 @@ namespace Movies
         /// </summary>
         private void InitializeComponent()
         {
-            this.components = (IContainer)new System.ComponentModel.Container();
+            this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager componentResourceManager = new System.ComponentModel.ComponentResourceManager(typeof(FormMainWindow));
             this.menuStrip = new System.Windows.Forms.MenuStrip();
             this.fileMenu = new System.Windows.Forms.ToolStripMenuItem();
@@ -378,17 +377,17 @@ namespace Movies
             this.downloadMovieDetailsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripSeparator1 = new System.Windows.Forms.ToolStripSeparator();
             this.exitToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.viewToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.defaultDisplayToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.iconDisplayToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.detailedDisplayMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.iconSizeToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.smallToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.tinyIconToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.smallIconToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.normalIconToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.mediumIconToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.largeIconToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.largerIconToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.detailsOnDetailedDIsplayToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.detailsOnDetailedDisplayToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.titleToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.ratingToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.votesToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -400,10 +399,10 @@ namespace Movies
             this.writerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.actorToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.plotToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.optionsToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
+            this.optionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.defaultSaveLocationToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.changeNameToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            this.betaToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.quickStartToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.toolStripMenuItem1 = new System.Windows.Forms.ToolStripSeparator();
             this.commentsOrReportBugToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -416,10 +415,10 @@ namespace Movies
             this.SuspendLayout();
             this.menuStrip.Items.AddRange(new ToolStripItem[4]
       {
-        (ToolStripItem) this.fileMenu,
-        (ToolStripItem) this.optionsToolStripMenuItem,
-        (ToolStripItem) this.optionsToolStripMenuItem1,
-        (ToolStripItem) this.betaToolStripMenuItem
+        this.fileMenu,
+        this.viewToolStripMenuItem,
+        this.optionsToolStripMenuItem,
+        this.helpToolStripMenuItem
       });
             this.menuStrip.Location = new System.Drawing.Point(0, 0);
             this.menuStrip.Name = "menuStrip";
@@ -428,12 +427,12 @@ namespace Movies
             this.menuStrip.Text = "MenuStrip";
             this.fileMenu.DropDownItems.AddRange(new ToolStripItem[6]
       {
-        (ToolStripItem) this.reloadMovieDetailsToolStripMenuItem,
-        (ToolStripItem) this.toolStripSeparator2,
-        (ToolStripItem) this.defineMovieFolderMenu,
-        (ToolStripItem) this.downloadMovieDetailsToolStripMenuItem,
-        (ToolStripItem) this.toolStripSeparator1,
-        (ToolStripItem) this.exitToolStripMenuItem
+        this.reloadMovieDetailsToolStripMenuItem,
+        this.toolStripSeparator2,
+        this.defineMovieFolderMenu,
+        this.downloadMovieDetailsToolStripMenuItem,
+        this.toolStripSeparator1,
+        this.exitToolStripMenuItem
       });
             this.fileMenu.ImageTransparentColor = System.Drawing.SystemColors.ActiveBorder;
             this.fileMenu.Name = "fileMenu";
@@ -463,19 +462,19 @@ namespace Movies
             this.exitToolStripMenuItem.Size = new System.Drawing.Size(245, 22);
             this.exitToolStripMenuItem.Text = "&Exit";
             this.exitToolStripMenuItem.Click += new System.EventHandler(this.exitToolStripMenuItem_Click);
-            this.optionsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[3]
+            this.viewToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[3]
       {
-        (ToolStripItem) this.defaultDisplayToolStripMenuItem,
-        (ToolStripItem) this.iconSizeToolStripMenuItem,
-        (ToolStripItem) this.detailsOnDetailedDIsplayToolStripMenuItem
+        this.defaultDisplayToolStripMenuItem,
+        this.iconSizeToolStripMenuItem,
+        this.detailsOnDetailedDisplayToolStripMenuItem
       });
-            this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
-            this.optionsToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
-            this.optionsToolStripMenuItem.Text = "&View";
+            this.viewToolStripMenuItem.Name = "viewToolStripMenuItem";
+            this.viewToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+            this.viewToolStripMenuItem.Text = "&View";
             this.defaultDisplayToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[2]
       {
-        (ToolStripItem) this.iconDisplayToolStripMenuItem,
-        (ToolStripItem) this.detailedDisplayMenuItem
+        this.iconDisplayToolStripMenuItem,
+        this.detailedDisplayMenuItem
       });
             this.defaultDisplayToolStripMenuItem.Name = "defaultDisplayToolStripMenuItem";
             this.defaultDisplayToolStripMenuItem.Size = new System.Drawing.Size(213, 22);
@@ -492,61 +491,61 @@ namespace Movies
             this.detailedDisplayMenuItem.Click += new System.EventHandler(this.detailedDisplayMenuItem_Click);
             this.iconSizeToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[5]
       {
-        (ToolStripItem) this.smallToolStripMenuItem,
-        (ToolStripItem) this.normalIconToolStripMenuItem,
-        (ToolStripItem) this.mediumIconToolStripMenuItem,
-        (ToolStripItem) this.largeIconToolStripMenuItem,
-        (ToolStripItem) this.largerIconToolStripMenuItem
+        this.tinyIconToolStripMenuItem,
+        this.smallIconToolStripMenuItem,
+        this.normalIconToolStripMenuItem,
+        this.mediumIconToolStripMenuItem,
+        this.largeIconToolStripMenuItem
       });
             this.iconSizeToolStripMenuItem.Name = "iconSizeToolStripMenuItem";
             this.iconSizeToolStripMenuItem.Size = new System.Drawing.Size(213, 22);
             this.iconSizeToolStripMenuItem.Text = "Icon size on Icon Display";
-            this.smallToolStripMenuItem.Name = "smallToolStripMenuItem";
-            this.smallToolStripMenuItem.Size = new System.Drawing.Size(145, 22);
-            this.smallToolStripMenuItem.Tag = (object)"0";
-            this.smallToolStripMenuItem.Text = "Tiny Icon";
-            this.smallToolStripMenuItem.Visible = false;
-            this.smallToolStripMenuItem.Click += new System.EventHandler(this.sizeIconToolStripMenuItem_Click);
-            this.normalIconToolStripMenuItem.Checked = true;
-            this.normalIconToolStripMenuItem.CheckState = CheckState.Checked;
+            this.tinyIconToolStripMenuItem.Name = "tinyIconToolStripMenuItem";
+            this.tinyIconToolStripMenuItem.Size = new System.Drawing.Size(145, 22);
+            this.tinyIconToolStripMenuItem.Tag = "0";
+            this.tinyIconToolStripMenuItem.Text = "Tiny Icon";
+            this.tinyIconToolStripMenuItem.Visible = false;
+            this.tinyIconToolStripMenuItem.Click += new System.EventHandler(this.sizeIconToolStripMenuItem_Click);
+            this.smallIconToolStripMenuItem.Checked = true;
+            this.smallIconToolStripMenuItem.CheckState = CheckState.Checked;
+            this.smallIconToolStripMenuItem.Name = "smallIconToolStripMenuItem";
+            this.smallIconToolStripMenuItem.Size = new System.Drawing.Size(145, 22);
+            this.smallIconToolStripMenuItem.Tag = "1";
+            this.smallIconToolStripMenuItem.Text = "Small Icon";
+            this.smallIconToolStripMenuItem.Click += new System.EventHandler(this.sizeIconToolStripMenuItem_Click);
             this.normalIconToolStripMenuItem.Name = "normalIconToolStripMenuItem";
             this.normalIconToolStripMenuItem.Size = new System.Drawing.Size(145, 22);
-            this.normalIconToolStripMenuItem.Tag = (object)"1";
-            this.normalIconToolStripMenuItem.Text = "Small Icon";
+            this.normalIconToolStripMenuItem.Tag = "2";
+            this.normalIconToolStripMenuItem.Text = "Normal Icon";
             this.normalIconToolStripMenuItem.Click += new System.EventHandler(this.sizeIconToolStripMenuItem_Click);
             this.mediumIconToolStripMenuItem.Name = "mediumIconToolStripMenuItem";
             this.mediumIconToolStripMenuItem.Size = new System.Drawing.Size(145, 22);
-            this.mediumIconToolStripMenuItem.Tag = (object)"2";
-            this.mediumIconToolStripMenuItem.Text = "Normal Icon";
+            this.mediumIconToolStripMenuItem.Tag = "3";
+            this.mediumIconToolStripMenuItem.Text = "Medium Icon";
             this.mediumIconToolStripMenuItem.Click += new System.EventHandler(this.sizeIconToolStripMenuItem_Click);
             this.largeIconToolStripMenuItem.Name = "largeIconToolStripMenuItem";
             this.largeIconToolStripMenuItem.Size = new System.Drawing.Size(145, 22);
-            this.largeIconToolStripMenuItem.Tag = (object)"3";
-            this.largeIconToolStripMenuItem.Text = "Medium Icon";
+            this.largeIconToolStripMenuItem.Tag = "4";
+            this.largeIconToolStripMenuItem.Text = "Large Icon";
             this.largeIconToolStripMenuItem.Click += new System.EventHandler(this.sizeIconToolStripMenuItem_Click);
-            this.largerIconToolStripMenuItem.Name = "largerIconToolStripMenuItem";
-            this.largerIconToolStripMenuItem.Size = new System.Drawing.Size(145, 22);
-            this.largerIconToolStripMenuItem.Tag = (object)"4";
-            this.largerIconToolStripMenuItem.Text = "Large Icon";
-            this.largerIconToolStripMenuItem.Click += new System.EventHandler(this.sizeIconToolStripMenuItem_Click);
-            this.detailsOnDetailedDIsplayToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[11]
+            this.detailsOnDetailedDisplayToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[11]
       {
-        (ToolStripItem) this.titleToolStripMenuItem,
-        (ToolStripItem) this.ratingToolStripMenuItem,
-        (ToolStripItem) this.votesToolStripMenuItem,
-        (ToolStripItem) this.runtimeToolStripMenuItem,
-        (ToolStripItem) this.yearToolStripMenuItem,
-        (ToolStripItem) this.ratedToolStripMenuItem,
-        (ToolStripItem) this.genresToolStripMenuItem,
-        (ToolStripItem) this.directorToolStripMenuItem,
-        (ToolStripItem) this.writerToolStripMenuItem,
-        (ToolStripItem) this.actorToolStripMenuItem,
-        (ToolStripItem) this.plotToolStripMenuItem
+        this.titleToolStripMenuItem,
+        this.ratingToolStripMenuItem,
+        this.votesToolStripMenuItem,
+        this.runtimeToolStripMenuItem,
+        this.yearToolStripMenuItem,
+        this.ratedToolStripMenuItem,
+        this.genresToolStripMenuItem,
+        this.directorToolStripMenuItem,
+        this.writerToolStripMenuItem,
+        this.actorToolStripMenuItem,
+        this.plotToolStripMenuItem
       });
-            this.detailsOnDetailedDIsplayToolStripMenuItem.Name = "detailsOnDetailedDIsplayToolStripMenuItem";
-            this.detailsOnDetailedDIsplayToolStripMenuItem.Size = new System.Drawing.Size(213, 22);
-            this.detailsOnDetailedDIsplayToolStripMenuItem.Text = "Details on Detailed Display";
-            this.detailsOnDetailedDIsplayToolStripMenuItem.Visible = false;
+            this.detailsOnDetailedDisplayToolStripMenuItem.Name = "detailsOnDetailedDisplayToolStripMenuItem";
+            this.detailsOnDetailedDisplayToolStripMenuItem.Size = new System.Drawing.Size(213, 22);
+            this.detailsOnDetailedDisplayToolStripMenuItem.Text = "Details on Detailed Display";
+            this.detailsOnDetailedDisplayToolStripMenuItem.Visible = false;
             this.titleToolStripMenuItem.Name = "titleToolStripMenuItem";
             this.titleToolStripMenuItem.Size = new System.Drawing.Size(119, 22);
             this.titleToolStripMenuItem.Text = "Title";
@@ -580,14 +579,14 @@ namespace Movies
             this.plotToolStripMenuItem.Name = "plotToolStripMenuItem";
             this.plotToolStripMenuItem.Size = new System.Drawing.Size(119, 22);
             this.plotToolStripMenuItem.Text = "Plot";
-            this.optionsToolStripMenuItem1.DropDownItems.AddRange(new ToolStripItem[2]
+            this.optionsToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[2]
       {
-        (ToolStripItem) this.defaultSaveLocationToolStripMenuItem,
-        (ToolStripItem) this.changeNameToolStripMenuItem
+        this.defaultSaveLocationToolStripMenuItem,
+        this.changeNameToolStripMenuItem
       });
-            this.optionsToolStripMenuItem1.Name = "optionsToolStripMenuItem1";
-            this.optionsToolStripMenuItem1.Size = new System.Drawing.Size(61, 20);
-            this.optionsToolStripMenuItem1.Text = "&Options";
+            this.optionsToolStripMenuItem.Name = "optionsToolStripMenuItem";
+            this.optionsToolStripMenuItem.Size = new System.Drawing.Size(61, 20);
+            this.optionsToolStripMenuItem.Text = "&Options";
             this.defaultSaveLocationToolStripMenuItem.Name = "defaultSaveLocationToolStripMenuItem";
             this.defaultSaveLocationToolStripMenuItem.Size = new System.Drawing.Size(201, 22);
             this.defaultSaveLocationToolStripMenuItem.Text = "Data Store Location";
@@ -596,15 +595,15 @@ namespace Movies
             this.changeNameToolStripMenuItem.Size = new System.Drawing.Size(201, 22);
             this.changeNameToolStripMenuItem.Text = "Change Personal Details";
             this.changeNameToolStripMenuItem.Click += new System.EventHandler(this.changeNameToolStripMenuItem_Click);
-            this.betaToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[3]
+            this.helpToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[3]
       {
-        (ToolStripItem) this.quickStartToolStripMenuItem,
-        (ToolStripItem) this.toolStripMenuItem1,
-        (ToolStripItem) this.commentsOrReportBugToolStripMenuItem
+        this.quickStartToolStripMenuItem,
+        this.toolStripMenuItem1,
+        this.commentsOrReportBugToolStripMenuItem
       });
-            this.betaToolStripMenuItem.Name = "betaToolStripMenuItem";
-            this.betaToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
-            this.betaToolStripMenuItem.Text = "Help";
+            this.helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+            this.helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+            this.helpToolStripMenuItem.Text = "Help";
             this.quickStartToolStripMenuItem.Name = "quickStartToolStripMenuItem";
             this.quickStartToolStripMenuItem.Size = new System.Drawing.Size(212, 22);
             this.quickStartToolStripMenuItem.Text = "Quick Start";
@@ -617,8 +616,8 @@ namespace Movies
             this.commentsOrReportBugToolStripMenuItem.Click += new System.EventHandler(this.commentsOrReportBugToolStripMenuItem_Click);
             this.statusStrip.Items.AddRange(new ToolStripItem[2]
       {
-        (ToolStripItem) this.bgProcessLabel,
-        (ToolStripItem) this.bgProcessProgress
+        this.bgProcessLabel,
+        this.bgProcessProgress
       });
             this.statusStrip.Location = new System.Drawing.Point(0, 578);
             this.statusStrip.Name = "statusStrip";
@@ -635,13 +634,13 @@ namespace Movies
             this.AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1071, 600);
-            this.Controls.Add((Control)this.statusStrip);
-            this.Controls.Add((Control)this.menuStrip);
+            this.Controls.Add(this.statusStrip);
+            this.Controls.Add(this.menuStrip);
             this.Icon = (System.Drawing.Icon)componentResourceManager.GetObject("$this.Icon");
             this.IsMdiContainer = true;
             this.MainMenuStrip = this.menuStrip;
             this.Name = "FormMainWindow";
-            this.Tag = (object)"";
+            this.Tag = "";
             this.Text = "6.0.1 *Beta";
             this.WindowState = FormWindowState.Maximized;
             this.Load += new System.EventHandler(this.MainWindow_Load);
