@@ -30,7 +30,7 @@ namespace Movies
         private System.Windows.Forms.DataGridViewTextBoxColumn MovieName;
         private System.Windows.Forms.DataGridViewTextBoxColumn movieLocation;
         private System.Windows.Forms.Button markNClose;
-        private System.Windows.Forms.Button button1;
+        private System.Windows.Forms.Button playButton;
         #endregion
 
         #region variables
@@ -60,7 +60,7 @@ namespace Movies
             this.MovieName = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.movieLocation = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.panelBottom = new System.Windows.Forms.Panel();
-            this.button1 = new System.Windows.Forms.Button();
+            this.playButton = new System.Windows.Forms.Button();
             this.markNClose = new System.Windows.Forms.Button();
             this.closeButton = new System.Windows.Forms.Button();
             this.backgroundWorker = new System.ComponentModel.BackgroundWorker();
@@ -112,7 +112,7 @@ namespace Movies
             this.panelBottom.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left) 
             | System.Windows.Forms.AnchorStyles.Right)));
             this.panelBottom.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.panelBottom.Controls.Add(this.button1);
+            this.panelBottom.Controls.Add(this.playButton);
             this.panelBottom.Controls.Add(this.markNClose);
             this.panelBottom.Controls.Add(this.closeButton);
             this.panelBottom.Location = new System.Drawing.Point(1, 216);
@@ -120,17 +120,17 @@ namespace Movies
             this.panelBottom.Size = new System.Drawing.Size(563, 50);
             this.panelBottom.TabIndex = 2;
             // 
-            // button1
+            // playButton
             // 
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.button1.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.button1.Location = new System.Drawing.Point(468, 13);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(84, 23);
-            this.button1.TabIndex = 1;
-            this.button1.Text = "Play";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.playButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.playButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.playButton.Location = new System.Drawing.Point(468, 13);
+            this.playButton.Name = "playButton";
+            this.playButton.Size = new System.Drawing.Size(84, 23);
+            this.playButton.TabIndex = 1;
+            this.playButton.Text = "Play";
+            this.playButton.UseVisualStyleBackColor = true;
+            this.playButton.Click += new System.EventHandler(this.playButton_Click);
             // 
             // markNClose
             // 
@@ -310,8 +310,8 @@ namespace Movies
         }
         #endregion
 
-        #region button1_Click()
-        private void button1_Click(object sender, EventArgs e)
+        #region playButton_Click()
+        private void playButton_Click(object sender, EventArgs e)
         {
             DataGridViewRow currentRow = this.MovieNamesGrid.CurrentRow;
             if (currentRow == null) return;

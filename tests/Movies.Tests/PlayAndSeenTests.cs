@@ -30,7 +30,7 @@ namespace Movies.Tests
         {
             FormShowMovies play = new FormShowMovies(Movie("m1", "Alpha", "notes.txt"), false);
             WinDisplayControllor.ShowMovie(play);
-            Ui.Find<Button>(play, "button1").PerformClick();
+            Ui.Find<Button>(play, "playButton").PerformClick();
             Ui.Find<Button>(play, "markNClose").PerformClick();
             DataGridView grid = Ui.Find<DataGridView>(play, "MovieNamesGrid");
             System.Reflection.BindingFlags handler = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
