@@ -255,8 +255,7 @@ namespace Movies
             this.normalIconToolStripMenuItem.Checked = false;
             this.mediumIconToolStripMenuItem.Checked = false;
             this.largeIconToolStripMenuItem.Checked = false;
-            int num = Properties.Settings.Default.buttonSize;
-            switch (num)
+            switch (Properties.Settings.Default.buttonSize)
             {
                 case 0:
                     this.tinyIconToolStripMenuItem.Checked = true;

@@ -96,8 +96,7 @@ namespace Movies
           
                try
                {
-                   String folders ="";
-                   folders = Settings.Default.folderNames;
+                   String folders = Settings.Default.folderNames;
                    //get the valids list items
                    if (folders != null && !folders.Trim().Equals(""))
                    {
@@ -361,7 +360,7 @@ namespace Movies
            {
                try
                {
-                   double high = Convert.ToDouble(filter.RatingHigh);
+                   double high = filter.RatingHigh;
                    double actual = Convert.ToDouble(data.ImdbRating);
                    if (actual < high)
                    {
@@ -379,7 +378,7 @@ namespace Movies
            {
                try
                {
-                   double low = Convert.ToDouble(filter.RatingLow);
+                   double low = filter.RatingLow;
                    double actual = Convert.ToDouble(data.ImdbRating);
                    if (actual > low)
                    {

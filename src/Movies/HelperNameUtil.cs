@@ -25,7 +25,7 @@ namespace Movies
                 input1 = input1.Trim().ToLower();
                 input2 = input2.Trim().ToLower();
 
-                if (input1.ToLower().Equals(input2.ToLower())) {
+                if (input1.Equals(input2)) {
                     return 100;
                 }
 
@@ -48,7 +48,7 @@ namespace Movies
 
 
                 // Penalises a difference in word count; 2 words against 4 gives 0.5.
-                double lengthMatch = (double)(smallerSet.Length) / (double)(biggerSet.Length);
+                double lengthMatch = (double)smallerSet.Length / biggerSet.Length;
                 // Starts at 1 and grows with every comparison, so each miss on the way to a match
                 // lowers the score.
                 int traversedIndex = 1;
@@ -90,7 +90,7 @@ namespace Movies
 
                 // Example: 1 match in 2 comparisons gives 0.5; times a length ratio of 1.0, the
                 // score is 50.
-                double traversedMatch = (double)(matchingIndex) / ((double)traversedIndex);
+                double traversedMatch = (double)matchingIndex / traversedIndex;
                 double totalMatch = lengthMatch * traversedMatch;
 
                 return totalMatch * 100;
@@ -196,15 +196,12 @@ namespace Movies
             // found earliest in the string wins.
             foreach (string delm in GetValidDelimiter())
             {
-                foundAt = -1;
-
                 lowerName = name.ToLower();
 
                 if ((foundAt = lowerName.IndexOf(delm)) > -1)
                 {
                     //for resizing name string
                     name = name.Substring(0, foundAt);
-                    lowerName = name.ToLower();
                 }
             }
 
@@ -224,8 +221,7 @@ namespace Movies
         public static string ToTitleCase(string input)
         {
             char[] splitChars = new char[] { ' ' };
-            string str = input;
-            string[] tempArray = str.Split(splitChars);
+            string[] tempArray = input.Split(splitChars);
             StringBuilder strBuilder = new StringBuilder();
             foreach (string tmp in tempArray)
             {

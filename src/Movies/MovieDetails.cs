@@ -283,7 +283,6 @@ namespace Movies
         private static String GetHTMLContent(MovieDetails movieDetails)
         {
             StringBuilder details = new StringBuilder();
-            details = new StringBuilder();
             details.Append("<html>");
             details.Append("\n<head>");
             details.Append("\n    <title>" + movieDetails.Name.Replace("&", "&amp;") + "</title>");
@@ -393,8 +392,7 @@ namespace Movies
         {
             if (!File.Exists(details.HtmlLocation))
             {
-                string _name = HelperNameUtil.NormalizeMovieName(Path.GetFileName(details.LoadLocation));
-                details.Name = _name;
+                details.Name = HelperNameUtil.NormalizeMovieName(Path.GetFileName(details.LoadLocation));
                 return details;
             }
             FileStream fs = new FileStream(details.HtmlLocation, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
