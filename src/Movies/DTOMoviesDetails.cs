@@ -9,15 +9,15 @@ namespace Movies
     /// </summary>
     public class DTOMoviesDetails
     {
-        private string[] retValue;
+        private string[] details;
 
         /// <summary>
         /// Seventeen slots, one per property from Title at 0 to FolderLocation at 16.
         /// </summary>
-        public DTOMoviesDetails() { retValue = new string[17]; }
+        public DTOMoviesDetails() { details = new string[17]; }
         public DTOMoviesDetails(string title, string fileName)
         {
-            retValue = new string[17];
+            details = new string[17];
             this.Title = title;
             this.FolderLocation = fileName;
         }
@@ -27,10 +27,10 @@ namespace Movies
         public DTOMoviesDetails(string[] inputArray)
         {
             int iCounter = 0;
-            retValue = new string[17];
+            details = new string[17];
             foreach (String item in inputArray)
             {
-                retValue[iCounter] = item.Trim();
+                details[iCounter] = item.Trim();
                 iCounter++;
             }
             correctVote();
@@ -39,13 +39,13 @@ namespace Movies
         public DTOMoviesDetails(string[] inputArray, string fileLocation)
         {
             int iCounter = 0;
-            retValue = new string[17];
+            details = new string[17];
             foreach (String item in inputArray)
             {
                 // Null items are skipped but still use up their slot, so positions stay aligned
                 // with the property indices.
                 if (item != null)
-                    retValue[iCounter] = item.Trim();
+                    details[iCounter] = item.Trim();
                 iCounter++;
             }
             correctVote();
@@ -61,7 +61,7 @@ namespace Movies
             {
                 for (int i = this.Votes.Length; i <= 5; i++)
                 {
-                    retValue[2] = "0" + retValue[2];
+                    details[2] = "0" + details[2];
                 }
             }
         }
@@ -75,28 +75,28 @@ namespace Movies
             }
         }
 
-        public string Title { get { return retValue[0]; } set { retValue[0] = value; } }
-        public string Rating { get { return retValue[1]; } set { retValue[1] = value; } }
-        public string Votes { get { return retValue[2]; } set { retValue[2] = value; correctVote(); } }
-        public string Runtime { get { return retValue[3]; } set { retValue[3] = value; correctRuntime(); } }
-        public string Year { get { return retValue[4]; } set { retValue[4] = value; } }
-        public string Rated { get { return retValue[5]; } set { retValue[5] = value; } }
-        public string GenreList { get { return retValue[6]; } set { retValue[6] = value; } }
-        public string Director { get { return retValue[7]; } set { retValue[7] = value; } }
-        public string Writer { get { return retValue[8]; } set { retValue[8] = value; } }
-        public string Actors { get { return retValue[9]; } set { retValue[9] = value; } }
+        public string Title { get { return details[0]; } set { details[0] = value; } }
+        public string Rating { get { return details[1]; } set { details[1] = value; } }
+        public string Votes { get { return details[2]; } set { details[2] = value; correctVote(); } }
+        public string Runtime { get { return details[3]; } set { details[3] = value; correctRuntime(); } }
+        public string Year { get { return details[4]; } set { details[4] = value; } }
+        public string Rated { get { return details[5]; } set { details[5] = value; } }
+        public string GenreList { get { return details[6]; } set { details[6] = value; } }
+        public string Director { get { return details[7]; } set { details[7] = value; } }
+        public string Writer { get { return details[8]; } set { details[8] = value; } }
+        public string Actors { get { return details[9]; } set { details[9] = value; } }
         /// <summary>
         /// Trim throws if null is assigned.
         /// </summary>
-        public string Released { get { return retValue[10]; } set { retValue[10] = value.Trim(); } }
-        public string Plot { get { return retValue[11]; } set { retValue[11] = value; } }
-        public string Studio { get { return retValue[12]; } set { retValue[12] = value; } }
+        public string Released { get { return details[10]; } set { details[10] = value.Trim(); } }
+        public string Plot { get { return details[11]; } set { details[11] = value; } }
+        public string Studio { get { return details[12]; } set { details[12] = value; } }
 
 
-        public string IMDBTitle { get { return retValue[13]; } set { retValue[13] = value; } }
-        public string ImageFile { get { return retValue[14]; } set { retValue[14] = value; } }
-        public string HTMLFile { get { return retValue[15]; } set { retValue[15] = value; } }
-        public string FolderLocation { get { return retValue[16]; } set { retValue[16] = value; } }
+        public string IMDBTitle { get { return details[13]; } set { details[13] = value; } }
+        public string ImageFile { get { return details[14]; } set { details[14] = value; } }
+        public string HTMLFile { get { return details[15]; } set { details[15] = value; } }
+        public string FolderLocation { get { return details[16]; } set { details[16] = value; } }
 
         /// <summary>
         /// Returns the backing array itself, so writes to it change this object without the vote
@@ -104,7 +104,7 @@ namespace Movies
         /// </summary>
         public string[] getDataArray()
         {
-            return retValue;
+            return details;
         }
 
     }
